@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BoutonFreeApp : MonoBehaviour {
+
+	public void OnClick(){
+	}
+
+
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Posts the player's current money to the Facebook feed.
+/// </summary>
+public class BoutonPostToWall : MonoBehaviour {
+    
+    public void OnClick()
+    {
+        PostToWall();
+    }
+
+    private void PostToWall()
+    {
+        // Reads "PlayerMoney", a different key from the "Sticker" balance the ad reward uses.
+        string musg = "Je viens d'atteindre " + (PlayerPrefs.GetInt("PlayerMoney")) + " dollars! Fais mieux !";
+
+        FB.Feed(
+            string.Empty,
+            "http://google.com",
+            "Check that score !",
+            musg,
+            string.Empty,
+            "http://www.journaldugeek.com/files/2013/09/05386305-photo-troll-face1.jpg",
+            string.Empty,
+            string.Empty,
+            string.Empty,
+            string.Empty,
+            null,
+            null
+            );
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System;
+
+public class ColorPickNGUI : MonoBehaviour {
+
+    public int paramX;
+    public int paramY;
+    public UITexture uiTexture;
+    private Texture2D colorPicker;
+    private int imageWidth;
+    private int imageHeight;
+    private Material matCar;
+    private MeshRenderer meshCar;
+    private Car car;
+
+    // Use this for initialization
+    public void Start()
+    {
+        imageWidth = uiTexture.width;
+        imageHeight = uiTexture.height;
+        colorPicker = (Texture2D) uiTexture.mainTexture;
+    }
+
+    public void setCar(Car newCar)
+    {
+        car = newCar;
+    }
+    public Car getCar()
+    {
+        return car;
+    }
+
+    public void OnClick()
+    {
+        Vector3 mousePos = Input.mousePosition;
+        int X = System.Convert.ToInt32(mousePos.x);
+        int Y = System.Convert.ToInt32(mousePos.y);
+        // GetPixelBilinear takes normalised UV coordinates, and values outside 0..1 wrap or clamp
+        // according to the texture's wrap mode. Screen pixels plus offsets are passed here.
+        Color pickedColor = colorPicker.GetPixelBilinear(X + paramX, Y + paramY);
+        meshCar = car.getMeshRenderer();
+        // The colour is written into material slot 1, which is then assigned to slot 0.
+        matCar = meshCar.materials[1];
+        matCar.SetColor("_BaseColor", pickedColor);
+        matCar.name = "newLambert";
+        car.getMeshRenderer().materials[0] = matCar;
+    }
+}

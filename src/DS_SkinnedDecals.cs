@@ -1,0 +1,15 @@
+using UnityEngine;
+
+using Edelweiss.DecalSystem;
+
+public class DS_SkinnedDecals : SkinnedDecals
+{
+	/// <summary>
+	/// Overridden so that each renderer the system creates is a DS_SkinnedDecalsMeshRenderer.
+	/// </summary>
+	protected override SkinnedDecalsMeshRenderer AddSkinnedDecalsMeshRendererComponentToGameObject( GameObject a_GameObject )
+	{
+		SkinnedDecalsMeshRenderer l_SkinnedDecalsMeshRenderer = a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
+		return l_SkinnedDecalsMeshRenderer;
+	}
+}

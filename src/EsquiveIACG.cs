@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class EsquiveIACG : MonoBehaviour {
+
+	void OnTriggerEnter(Collider other) {
+		
+		GameObject getIa = GameObject.FindWithTag("PanelIaEnnemi");
+		MoveIaEnnemi IA = getIa.GetComponent<MoveIaEnnemi>();
+		
+		// Any traffic or obstacle tag sets brainG. Nothing here clears it.
+		if(other.tag == "carSecLane" || other.tag == "obstacle" || other.tag == "carFirstLane" || other.tag == "carSecLaneSC"){
+			
+			IA.brainG = true;
+			
+			
+		}
+		
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Script obsolète !!!
+/// </summary>
+public class ImpactIA : MonoBehaviour {
+	
+
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+/// <summary>
+/// legacy comme impactIA !!
+/// </summary>
+public class MalusScore : MonoBehaviour {
+	
+
+}
