@@ -28,13 +28,7 @@ public class AdColonyManager : MonoBehaviour
     {
         // Keys must be set before any EncryptedPlayerPrefs read or write, including the "Sticker"
         // balance below.
-        EncryptedPlayerPrefs.keys = new string[] {
-		    "YOUR_KEY_1",
-		    "YOUR_KEY_2",
-		    "YOUR_KEY_3",
-		    "YOUR_KEY_4",
-		    "YOUR_KEY_5"
-	    };
+        EncryptedPlayerPrefs.keys = new string[]{"KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5"};
 
         AdColony.OnVideoFinished = OnVideoFinished;
         AdColony.Configure ("version:1.0,store:google", idApp, new string[] {idZone1, "YOUR_ADCOLONY_ZONE_ID_2" });

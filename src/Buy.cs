@@ -22,12 +22,7 @@ public class Buy : MonoBehaviour {
 	void Start () {
 		// Key table shared by EncryptedPlayerPrefs; every script that sets it overwrites it with
 		// the same five entries, so they must stay identical across scripts.
-		EncryptedPlayerPrefs.keys = new string[5];
-		EncryptedPlayerPrefs.keys[0] = "PLACEHOLDER_KEY_0";
-		EncryptedPlayerPrefs.keys[1] = "PLACEHOLDER_KEY_1";
-		EncryptedPlayerPrefs.keys[2] = "PLACEHOLDER_KEY_2";
-		EncryptedPlayerPrefs.keys[3] = "PLACEHOLDER_KEY_3";
-		EncryptedPlayerPrefs.keys[4] = "PLACEHOLDER_KEY_4";
+		EncryptedPlayerPrefs.keys = new string[]{"KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5"};
 		
 		carManager = CarManager.instance;
 		playerMoney = PlayerMoney.instance;

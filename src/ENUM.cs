@@ -184,3 +184,14 @@ public enum GP_QuestsSelect
 	SELECT_COMPLETED_UNCLAIMED		= 101,
 	SELECT_ENDING_SOON				= 102
 }
+/// <summary>
+/// "SelectedMission" holds 1 to 10 and is cast straight to this, so Mission1 is 1.
+/// </summary>
+public enum MissionType {Mission1 = 1, Mission2, Mission3, Mission4, Mission5, Mission6, Mission7, Mission8, Mission9, Mission10};
+public enum MissionSelect {Mission1, Mission2, Mission3, Mission4, Mission5, Mission6, Mission7, Mission8, Mission9, Mission10};
+public enum NameUpgrade {Acceleration, Bracking, Direction, Speed};
+public enum StickerEmplacement {Capot, PorteDroite, Coffre, PorteGauche, Toit};
+public enum ValChangeNGUI {GoToFreeCash, GoToGarage, GoToShop, GoToShoptoFree};
+public enum GUIState {InGame, EndGame, Pause, Win, Combo, VoieOppo, maxVit};
+// Wall: the road edge (OutOfBound); Collision: the last hit allowed (GameManager)
+public enum GameOverType {Wall, Collision};

@@ -4,12 +4,7 @@ public class ResizeTune : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	// These keys must be set before any EncryptedPlayerPrefs call.
-	EncryptedPlayerPrefs.keys = new string[5];
-		EncryptedPlayerPrefs.keys[0] = "KEY_PLACEHOLDER_0";
-		EncryptedPlayerPrefs.keys[1] = "KEY_PLACEHOLDER_1";
-		EncryptedPlayerPrefs.keys[2] = "KEY_PLACEHOLDER_2";
-		EncryptedPlayerPrefs.keys[3] = "KEY_PLACEHOLDER_3";
-		EncryptedPlayerPrefs.keys[4] = "KEY_PLACEHOLDER_4";
+	EncryptedPlayerPrefs.keys = new string[]{"KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2", "KEY_PLACEHOLDER_3", "KEY_PLACEHOLDER_4", "KEY_PLACEHOLDER_5"};
 
 		// Seeds Sticker from the old plain PlayerMoney value once, when it is missing or zero.
 		if(!EncryptedPlayerPrefs.HasKey("Sticker") || EncryptedPlayerPrefs.GetInt("Sticker")==0)

@@ -1,0 +1,9 @@
+// The "Garage" scene.
+using UnityEngine;
+
+namespace Example {
+	public static partial class Scenes {
+		static void Garage() {
+		}
+	}
+}

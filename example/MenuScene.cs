@@ -1,0 +1,9 @@
+// The "Menu" scene.
+using UnityEngine;
+
+namespace Example {
+	public static partial class Scenes {
+		static void Menu() {
+		}
+	}
+}
