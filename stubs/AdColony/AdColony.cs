@@ -42,6 +42,15 @@ public static class AdColony {
 		Debug.Log("AdColony: " + kind + " playing in " + zoneId);
 	}
 
+	// Test: forgets the zones, videos and callback of an earlier run.
+	public static void Reset() {
+		OnVideoFinished = null;
+		zones = new List<string>();
+		ready = new List<string>();
+		playing = null;
+		videosFinished = 0;
+	}
+
 	// Host: a video has arrived for the zone.
 	public static void FinishLoading(string zoneId) {
 		if (!zones.Contains(zoneId)) {

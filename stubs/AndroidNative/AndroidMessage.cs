@@ -5,8 +5,15 @@ using UnityEngine;
 
 public class AndroidMessage : EventDispatcher {
 
-	// The dialogs open on the device, the newest last.
-	public static List<AndroidMessage> open = new List<AndroidMessage>();
+	private static List<AndroidMessage> dialogs = new List<AndroidMessage>();
+
+	// The dialogs open on the device, the newest last (those whose object is gone, e.g. after Engine.Reset, are dropped).
+	public static List<AndroidMessage> open {
+		get {
+			dialogs.RemoveAll(dialog => dialog == null);
+			return dialogs;
+		}
+	}
 
 	public string title;
 	public string message;
@@ -24,7 +31,7 @@ public class AndroidMessage : EventDispatcher {
 
 	// The player pressed the dialog's button: "complete" carries AndroidDialogResult.CLOSED.
 	public void Close() {
-		if (!open.Remove(this)) {
+		if (!dialogs.Remove(this)) {
 			return;
 		}
 		Debug.Log("Android: dialog \"" + title + "\" closed");

@@ -45,6 +45,12 @@ public static class FB {
 		Debug.Log("Facebook: dialog " + dialog);
 	}
 
+	// Test: forgets a dialog left open by an earlier run.
+	public static void Reset() {
+		openDialog = null;
+		openCallback = null;
+	}
+
 	// Host: the player closed the open dialog; resultText is the JSON the dialog answers with
 	// (e.g. {"request":"1","to":["2"]} when sent, {"cancelled":true} when cancelled).
 	public static void FinishDialog(string resultText) {

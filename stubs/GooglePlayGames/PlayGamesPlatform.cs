@@ -30,6 +30,11 @@ namespace GooglePlayGames {
 			return Instance;
 		}
 
+		// Test: forgets the slots of an earlier run (Activate makes a fresh platform).
+		public static void Reset() {
+			sInstance = null;
+		}
+
 		public void SignOut() {
 			Debug.Log("Play Games: signed out");
 		}

@@ -28,6 +28,13 @@ namespace UnityEngine.Advertisements {
 			Debug.Log("Unity Ads: ad shown");
 		}
 
+		// Test: forgets an earlier run.
+		public static void Reset() {
+			gameId = null;
+			ready = false;
+			shown = 0;
+		}
+
 		// Host: an ad has arrived (only once Initialize was called).
 		public static void FinishLoading() {
 			if (gameId == null) {
