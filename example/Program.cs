@@ -68,6 +68,7 @@ namespace Example {
 				if (AndroidMessage.open.Count == 0) Say("no dialog");
 				break;
 			case "close": if (!AndroidMessage.CloseNewest()) Say("no dialog"); Engine.Frame(); break;
+			case "answer": Answer(w[1], w.Length > 2 ? w[2] : ""); Engine.Frame(); break;
 			case "quit": Engine.QuitRequested = true; break;
 			default: throw new ArgumentException("unknown command " + w[0]);
 			}
@@ -96,6 +97,17 @@ namespace Example {
 			Input.Pointer(x, y, true); Engine.Frame();
 			Input.Pointer(x + dx, y, true); Engine.Frame();
 			Input.Pointer(x + dx, y, false); Engine.Frame();
+		}
+
+		/// <summary>A service's answer, which no player can give: the stand-ins' entry points.</summary>
+		static void Answer(string service, string text) {
+			switch (service) {
+			case "google": GooglePlayConnection.instance.FinishConnect(text == "yes"); break;
+			case "facebook": SPFacebook.instance.FinishLogin(text == "yes"); break;
+			case "fbdialog": FB.FinishDialog(text); break;
+			case "message": GoogleCloudMessageService.instance.ReceiveMessage(text); break;
+			default: throw new ArgumentException("unknown service " + service);
+			}
 		}
 
 		static void Show(string name) {

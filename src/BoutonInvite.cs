@@ -4,7 +4,7 @@ using Facebook.MiniJSON;
 
 
 /// <summary>
-/// Facebook invite button; InviteFriends currently sends nothing.
+/// Facebook invite button; InviteFriends sends the request, appRequestCallback reads its answer.
 /// </summary>
 public class BoutonInvite : MonoBehaviour {
 
@@ -15,6 +15,7 @@ public class BoutonInvite : MonoBehaviour {
 
 	private void InviteFriends()
 	{
+		FB.AppRequest("Viens jouer avec moi !", callback: appRequestCallback);
 	}	
 
 	/// <summary>

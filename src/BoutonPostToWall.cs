@@ -12,8 +12,8 @@ public class BoutonPostToWall : MonoBehaviour {
 
     private void PostToWall()
     {
-        // Reads "PlayerMoney", a different key from the "Sticker" balance the ad reward uses.
-        string musg = "Je viens d'atteindre " + (PlayerPrefs.GetInt("PlayerMoney")) + " dollars! Fais mieux !";
+        // Reads the "Sticker" balance, the money the game keeps encrypted.
+        string musg = "Je viens d'atteindre " + (EncryptedPlayerPrefs.GetInt("Sticker")) + " dollars! Fais mieux !";
 
         FB.Feed(
             string.Empty,
