@@ -70,10 +70,13 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, time, dopplerLevel = 1, minDistance = 1, maxDistance = 500;
 		public bool loop, mute, playOnAwake = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		bool playing;
+		float end;
+		// A clip that does not loop stops at its end (game time).
+		public bool isPlaying { get { return playing && (loop || Time.time < end); } }
+		public void Play() { playing = true; end = clip != null && clip.length > 0 ? Time.time + clip.length : float.MaxValue; }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
 		public void PlayOneShot(AudioClip c) { }
 	}
 

@@ -27,6 +27,7 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DontDestroyOnLoad(Object obj) {
+			if (obj == null) return;
 			GameObject go = obj as GameObject ?? (obj as Component).gameObject;
 			go.transform.root.gameObject.keep = true;
 		}
