@@ -1,14 +1,168 @@
 // The missions' parts of the scenes: the map and mission choice in "Menu" (the panel that
-// NGUIManager.missionsNGUI shows), the mission manager and the rival in the game scene.
+// NGUIManager.missionsNGUI shows), the mission manager and the rival in the game scene, and the
+// rival's prefabs "Ennemi/M5"…"Ennemi/M50".
+using System;
+using I2.Loc;
 using UnityEngine;
 
 namespace Example {
 	public static partial class Scenes {
-		static GameObject MissionsMenu(GameObject ui) {
-			return Obj("MissionsNGUI", ui, null, false);
+		// the map buttons (the free-run map panel's) and the name each gives to the missions
+		static readonly string[] mapButtons = { "bouton_Paris", "bouton_A4", "bouton_PeriphSud", "bouton_A3", "bouton_PeriphNord" };
+		static readonly string[] mapNames = { "Paris", "A4", "PeriphS", "A3", "PeriphN" };
+
+		public static void RegisterMissions() {
+			foreach (int n in new[] { 5, 10, 15, 20, 25, 30, 35, 40, 45, 46, 50 })
+				Engine.RegisterPrefab("Ennemi/M" + n, () => Ennemi("M" + n));
 		}
 
-		static void MissionsGame(GameObject ui) {
+		// The rival's car: a kinematic body with its three traffic detectors, ahead, right, left.
+		static GameObject Ennemi(string name) {
+			GameObject car = Obj(name);
+			Add<Rigidbody>(car, r => { r.isKinematic = true; r.useGravity = false; });
+			Detector<EsquiveIAD>(car, new Vector3(0, 0, 8), new Vector3(2, 2, 10));
+			Detector<EsquiveIACD>(car, new Vector3(2.5f, 0, 0), new Vector3(2, 2, 8));
+			Detector<EsquiveIACG>(car, new Vector3(-2.5f, 0, 0), new Vector3(2, 2, 8));
+			return car;
 		}
+
+		static void Detector<T>(GameObject car, Vector3 center, Vector3 size) where T : Component {
+			GameObject d = Obj(typeof(T).Name, car);
+			Add<BoxCollider>(d, b => { b.isTrigger = true; b.center = center; b.size = size; });
+			Add<T>(d);
+		}
+
+		// ---- "Menu"
+
+		static GameObject MissionsMenu(GameObject ui) {
+			GameObject panel = Obj("MissionsNGUI", ui, null, false);
+			Add<ChangeLabelMissi>(panel);
+			for (int i = 1; i <= 10; i++) {
+				int n = i;
+				GameObject m = Button("Mission" + n, panel);
+				m.GetComponent<UIButton>().disabledSprite = "MissionLock";
+				Add<ActiveOrLockM>(m, a => a.uiTarget = m.GetComponent<UISprite>());
+				Add<MissionClickReceiver>(m, r => r.missionType = (MissionType)n);
+				GameObject number = Label("Mis" + n, m).gameObject;
+				Add<Localize>(number, l => l.Term = "Miss" + n);
+				Add<ChangeLabelMisNumber>(number);
+				GameObject text = Label("DescriptionMission" + n, m).gameObject;
+				text.tag = "DescriptMission";
+				Add<Localize>(text, l => l.Term = "M" + n);
+				Add<AppearsValidation>(Add<UISprite>(Obj("Validation" + n, m), s => { s.spriteName = "valide"; s.enabled = false; }).gameObject,
+					v => v.missionSelect = (MissionSelect)(n - 1));
+			}
+			GameObject back = Button("backToCarte", panel);
+			Add<GUIClickEventReceiver>(back, g => g.clickType = ClickType.backToCarte);
+			Add<UIButtonActivate>(back, a => { a.target = panel; a.state = false; });
+			Add<GUIClickEventReceiver>(Button("backSelect", panel), g => g.clickType = ClickType.backSelect);
+			// joined to the menu's parts once the whole scene is built, whatever their order
+			Add<MissionsLinks>(Obj("MissionsLinks"), l => l.panel = panel);
+			return panel;
+		}
+
+		/// <summary>Gives the menu's map buttons their mission names and NGUIManager the missions
+		/// panel; where the scene has no NGUIManager, a minimal title, mode choice and maps.</summary>
+		internal static void LinkMissionsMenu(GameObject panel) {
+			NGUIManager nm = UnityEngine.Object.FindObjectOfType<NGUIManager>();
+			if (nm == null) nm = MenuStandIn(panel.transform.parent.gameObject);
+			if (nm.missionsNGUI == null) nm.missionsNGUI = panel;
+			for (int i = 0; i < mapButtons.Length; i++) {
+				GameObject b = Engine.FindAny(mapButtons[i]);
+				if (b != null) b.GetComponent<GUIClickEventReceiver>().nameChoixCarte = mapNames[i];
+			}
+		}
+
+		// Stand-in for the menu's own parts (the Menu scene's owner builds the real ones).
+		static NGUIManager MenuStandIn(GameObject ui) {
+			GameObject title = Obj("Title", ui);
+			Add<GUIClickEventReceiver>(Button("Play", title), g => g.clickType = ClickType.Play);
+			GameObject select = Obj("SelectMode", ui, null, false);
+			Add<GUIClickEventReceiver>(Button("Missions", select), g => g.clickType = ClickType.Missions);
+			GameObject cartes = Obj("Cartes", ui, null, false);
+			foreach (string name in mapButtons) {
+				GameObject b = Button(name, cartes);
+				b.tag = "choixInfini";
+				b.GetComponent<UIButton>().disabledSprite = name + "_lock";
+				Add<ActiveOrLockBCarte>(b, a => a.uiTarget = b.GetComponent<UISprite>());
+				Add<GUIClickEventReceiver>(b);
+			}
+			Add<InitAdMob>(Obj("AdMob", ui), a => a.multipleBanners = true);
+			PopupTitle popup = Add<PopupTitle>(Obj("PopupTitle", ui, null, false), p => p.nguiTitle = title);
+			return Add<NGUIManager>(Obj("NGUIManager", ui), n => {
+				n.titleNGUI = title; n.selectModeNGUI = select; n.carteNGUI = cartes; n.titlePopUp = popup;
+			});
+		}
+
+		// ---- "Game_SceneParis"
+
+		static void MissionsGame(GameObject ui) {
+			if (Engine.FindAny("PanelGame") == null) GameStandIn(ui);
+			GUIManager gui = Engine.FindAny("PanelGame").GetComponent<GUIManager>();
+			Add<GUIClickEventReceiver>(Button("nextMission", gui.winPanel), g => g.clickType = ClickType.nextMission);
+
+			// the rival: MissionManager switches it on in the rival missions, activateBoss by "mode"
+			GameObject ia = Obj("PanelIaEnnemi", null, "PanelIaEnnemi");
+			Add<MoveIaEnnemi>(ia, m => m.enabled = false);
+			Add<activateBoss>(ia);
+
+			// on in mission mode (ActivateMission reads MissionOnRoad)
+			GameObject manage = Obj("MissionManage", null, "MissionManage");
+			Add<ActivateMission>(manage);
+			Add<MissionManager>(manage, m => m.enabled = false);
+		}
+
+		// Stand-in for the game scene's own parts (the Game scene's owner builds the real ones): the
+		// managers with the HUD fields they use, the player's car and the gas pedal.
+		static void GameStandIn(GameObject ui) {
+			GameObject hud = Obj("InGame", ui);
+			Func<string, UILabel> label = name => Label(name, hud);
+			Func<string, GameObject> panel = name => Obj(name, ui, null, false);
+			GameObject objective = Obj("ObjectifMission", ui);
+			UILabel objectiveLabel = Add<UILabel>(objective);
+			Add<Localize>(objective);
+			GameObject gas = Button("Accelerate", hud);
+			gas.tag = "accel";
+			Add<PressButtonAcc>(gas);
+
+			GameObject pg = Obj("PanelGame", ui, "PanelGame");
+			Add<GameManager>(pg);
+			Add<DataManager>(pg);
+			Add<GUIManager>(pg, g => {
+				g.endGamePanel = panel("EndGamePanel"); g.pausePanel = panel("PausePanel");
+				g.winPanel = panel("WinPanel"); g.Combo = panel("Combo"); g.inGamePanel = hud;
+				g.multiplyCo = label("Combo multiplier"); g.inGameScore = label("Bonus"); g.inGameDistance = label("Distance");
+				g.inGameVitesse = label("Speed");
+				g.endGametitleWin = label("WinTitle"); g.endGameScoreW = label("WinScore"); g.endGameTimeW = label("WinTime");
+				g.endGameRecordW = label("WinRecord"); g.endGameTotalW = label("WinTotal"); g.endGameBonusW = label("WinBonus");
+				g.endGametitlegameov = label("EndTitle"); g.endGameScore = label("EndScore"); g.endGameTime = label("EndTime");
+				g.endGameRecord = label("EndRecord"); g.endGameTotal = label("EndTotal"); g.endGameBonus = label("EndBonus");
+				g.countdownL = label("Countdown"); g.countGaMO = g.countdownL.gameObject;
+				g.objectifMis = objectiveLabel; g.objectMOn = objective; g.afficheDebloqCar = panel("CarUnlocked");
+				g.bonusVoieOppos = label("OppositeBonus"); g.bonusVoieOpposGameObj = g.bonusVoieOppos.gameObject;
+				g.bonusMaxVite = label("SpeedBonus"); g.bonusMaxViteGameObj = g.bonusMaxVite.gameObject;
+				g.compteurBonus = label("BonusCount"); g.comptGameObj = g.compteurBonus.gameObject; g.bestrecord = panel("BestRecord");
+			});
+
+			GameObject player = Obj("Player", null, "Player");
+			player.layer = LayerMask.NameToLayer("Player");
+			Add<Car>(player, c => {
+				c.nameItem = "car"; c.jaugeSound = 1; c.lvlFirstAcceleration = new[] { 5f }; c.lvlSecAcceleration = new[] { 3f };
+				c.lvlBracking = new[] { 20f }; c.lvlDirection = new[] { 1f }; c.lvlSpeed = new[] { 180f };
+			});
+			Add<PlayerController>(player);
+			GameObject crash = Obj("CrashSound");
+			Add<AudioSource>(crash);
+			Add<CarAudio>(player, a => {
+				a.MotSmallCrois = a.MotMedCrois = a.MotBigCrois = new AudioClip("engine", 2);
+				a.skidClip = new AudioClip("skid", 1); a.crashClipFum = new AudioClip("smoke", 1); a.soncrashGame = crash;
+			});
+		}
+	}
+
+	/// <summary>Joins the missions panel to the menu's parts after the scene is built (Awake).</summary>
+	public class MissionsLinks : MonoBehaviour {
+		public GameObject panel;
+		void Awake() { Scenes.LinkMissionsMenu(panel); }
 	}
 }

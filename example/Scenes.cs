@@ -10,6 +10,7 @@ namespace Example {
 			Engine.RegisterScene("Garage", Garage);
 			Engine.RegisterScene("Game_SceneParis", Game);
 			RegisterPrefabs();
+			RegisterMissions();
 		}
 
 		// ---- small builders shared by the scenes

@@ -202,8 +202,8 @@ public class GUIManager : MonoBehaviour
 			activateObject(objectMOn, true);
 			objectMOn.GetComponent<I2.Loc.Localize>().Term = getMission.currentJob;
 			}
-			if(objectMOn.activeSelf){
-			activateObject(objectMOn, false);
+			if(!objectMOn.activeSelf){
+			activateObject(objectMOn, true);
 			}
 		}
 		//Missions FIN affichage

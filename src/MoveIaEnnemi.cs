@@ -39,9 +39,9 @@ public class MoveIaEnnemi : MonoBehaviour {
         
         targetPos = new float[2];
         lifeIa = 2;
-        // The first test reads missionInProgress while the others read numMiss; if no case
-        // matches, ennemiIA stays null and the next line throws.
-        if (MissionManager.instance.missionInProgress == 5) {
+        // The mission's number over all maps picks its car; if no case matches, ennemiIA stays
+        // null and the next line throws.
+        if (MissionManager.instance.numMiss == 5) {
             ennemiIA = Instantiate(Resources.Load("Ennemi/M5")) as GameObject;
 
         } else if (MissionManager.instance.numMiss == 10) {
