@@ -113,10 +113,9 @@ namespace Example {
 		}
 
 		// Stand-in for the game scene's own parts (the Game scene's owner builds the real ones): the
-		// managers with the HUD fields they use, the player's car and the gas pedal.
+		// managers with the HUD fields they use, the player's car and the pedals.
 		static void GameStandIn(GameObject ui) {
 			GameObject hud = Obj("InGame", ui);
-			Func<string, UILabel> label = name => Label(name, hud);
 			Func<string, GameObject> panel = name => Obj(name, ui, null, false);
 			GameObject objective = Obj("ObjectifMission", ui);
 			UILabel objectiveLabel = Add<UILabel>(objective);
@@ -124,39 +123,38 @@ namespace Example {
 			GameObject gas = Button("Accelerate", hud);
 			gas.tag = "accel";
 			Add<PressButtonAcc>(gas);
+			GameObject brake = Button("Brake", hud);
+			brake.tag = "freinage";
+			Add<PressButtonFre>(brake);
 
+			GameObject win = panel("WinPanel"), end = panel("EndGamePanel");
 			GameObject pg = Obj("PanelGame", ui, "PanelGame");
 			Add<GameManager>(pg);
 			Add<DataManager>(pg);
 			Add<GUIManager>(pg, g => {
-				g.endGamePanel = panel("EndGamePanel"); g.pausePanel = panel("PausePanel");
-				g.winPanel = panel("WinPanel"); g.Combo = panel("Combo"); g.inGamePanel = hud;
-				g.multiplyCo = label("Combo multiplier"); g.inGameScore = label("Bonus"); g.inGameDistance = label("Distance");
-				g.inGameVitesse = label("Speed");
-				g.endGametitleWin = label("WinTitle"); g.endGameScoreW = label("WinScore"); g.endGameTimeW = label("WinTime");
-				g.endGameRecordW = label("WinRecord"); g.endGameTotalW = label("WinTotal"); g.endGameBonusW = label("WinBonus");
-				g.endGametitlegameov = label("EndTitle"); g.endGameScore = label("EndScore"); g.endGameTime = label("EndTime");
-				g.endGameRecord = label("EndRecord"); g.endGameTotal = label("EndTotal"); g.endGameBonus = label("EndBonus");
-				g.countdownL = label("Countdown"); g.countGaMO = g.countdownL.gameObject;
-				g.objectifMis = objectiveLabel; g.objectMOn = objective; g.afficheDebloqCar = panel("CarUnlocked");
-				g.bonusVoieOppos = label("OppositeBonus"); g.bonusVoieOpposGameObj = g.bonusVoieOppos.gameObject;
-				g.bonusMaxVite = label("SpeedBonus"); g.bonusMaxViteGameObj = g.bonusMaxVite.gameObject;
-				g.compteurBonus = label("BonusCount"); g.comptGameObj = g.compteurBonus.gameObject; g.bestrecord = panel("BestRecord");
+				g.endGamePanel = end; g.pausePanel = panel("PausePanel"); g.winPanel = win; g.Combo = panel("Combo");
+				g.inGamePanel = hud; g.afficheDebloqCar = panel("CarUnlocked"); g.bestrecord = panel("BestRecord");
+				g.multiplyCo = Label("Combo multiplier", hud); g.inGameScore = Label("Bonus", hud);
+				g.inGameDistance = Label("Distance", hud); g.inGameVitesse = Label("Speed", hud);
+				g.endGametitleWin = Label("WinTitle", win); g.endGameScoreW = Label("WinScore", win); g.endGameTimeW = Label("WinTime", win);
+				g.endGameRecordW = Label("WinRecord", win); g.endGameTotalW = Label("WinTotal", win); g.endGameBonusW = Label("WinBonus", win);
+				g.endGametitlegameov = Label("EndTitle", end); g.endGameScore = Label("EndScore", end); g.endGameTime = Label("EndTime", end);
+				g.endGameRecord = Label("EndRecord", end); g.endGameTotal = Label("EndTotal", end); g.endGameBonus = Label("EndBonus", end);
+				g.countdownL = Label("Countdown", ui); g.countGaMO = g.countdownL.gameObject;
+				g.objectifMis = objectiveLabel; g.objectMOn = objective;
+				g.bonusVoieOppos = Label("OppositeBonus", ui); g.bonusVoieOpposGameObj = g.bonusVoieOppos.gameObject;
+				g.bonusMaxVite = Label("SpeedBonus", ui); g.bonusMaxViteGameObj = g.bonusMaxVite.gameObject;
+				g.compteurBonus = Label("BonusCount", ui); g.comptGameObj = g.compteurBonus.gameObject;
 			});
 
 			GameObject player = Obj("Player", null, "Player");
 			player.layer = LayerMask.NameToLayer("Player");
 			Add<Car>(player, c => {
-				c.nameItem = "car"; c.jaugeSound = 1; c.lvlFirstAcceleration = new[] { 5f }; c.lvlSecAcceleration = new[] { 3f };
+				c.nameItem = "car"; c.lvlFirstAcceleration = new[] { 5f }; c.lvlSecAcceleration = new[] { 3f };
 				c.lvlBracking = new[] { 20f }; c.lvlDirection = new[] { 1f }; c.lvlSpeed = new[] { 180f };
 			});
 			Add<PlayerController>(player);
-			GameObject crash = Obj("CrashSound");
-			Add<AudioSource>(crash);
-			Add<CarAudio>(player, a => {
-				a.MotSmallCrois = a.MotMedCrois = a.MotBigCrois = new AudioClip("engine", 2);
-				a.skidClip = new AudioClip("skid", 1); a.crashClipFum = new AudioClip("smoke", 1); a.soncrashGame = crash;
-			});
+			Add<CarAudio>(player, a => a.enabled = false);
 		}
 	}
 

@@ -105,7 +105,7 @@ namespace Example {
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null) s += ", text \"" + label.text + "\"";
 			UISprite sprite = go.GetComponent<UISprite>();
-			if (sprite != null) s += ", sprite " + sprite.spriteName;
+			if (sprite != null) s += ", sprite " + sprite.spriteName + (sprite.enabled ? "" : " (hidden)");
 			UISlider slider = go.GetComponent<UISlider>();
 			if (slider != null) s += ", value " + slider.value.ToString("0.##", CultureInfo.InvariantCulture);
 			UIToggle toggle = go.GetComponent<UIToggle>();

@@ -17,19 +17,134 @@ namespace Game.Tests {
 			Object.DontDestroyOnLoad(car);
 		}
 
+		// The menu, entered with the garage's car, on a save holding these prefs.
 		static Play Menu(params (string, object)[] prefs) {
 			Play p = new Play("Menu", prefs);
 			CarriedCar();
 			return p.Do("load Menu");
 		}
 
+		// A mission started from the menu: map, then mission.
+		static Play Run(string map, int mission, params (string, object)[] prefs) {
+			return Menu(prefs).Do("click Play", "click Missions", "click " + map, "click Mission" + mission, "frames 160");
+		}
+
+		static bool Shown(string name) { return Play.Get(name).activeInHierarchy; }
+
 		[Fact]
-		public void Scratch() {
-			Play p = Menu(("Carte2", 1), ("Mis2_4", 1));
-			p.Do("click Play", "click Missions", "click bouton_A4", "show Mission5", "click Mission5", "frames 100", "show M5(Clone)", "show M15(Clone)", "show PanelIaEnnemi",
-			"frames 60", "show M5(Clone)", "frames 100", "show M5(Clone)", "hold Accelerate 150", "show M5(Clone)", "hold Accelerate 300", "show M5(Clone)", "hold Accelerate 300", "show M5(Clone)", "show WinPanel", "pref Mis2_5", "pref SelectedMission", "pref PlayerLevel",
-			"click nextMission", "frames 3");
-			System.IO.File.WriteAllLines("/tmp/mt/out.txt", p.Out);
+		public void Job3_ChooseAMapAndAMission() {
+			Play p = Menu().Do("click Play", "click Missions", "click bouton_A4", "click bouton_Paris");
+			Assert.True(p.Said("bouton_A4 does not take clicks"));
+			Assert.Equal("Paris", PlayerPrefs.GetString("choixCarteForMiss"));
+			Assert.Equal("Paris", PlayerPrefs.GetString("CarteSelect"));
+			Assert.Equal(2, PlayerPrefs.GetInt("choixSens"));
+			p.Do("click Mission2", "click Mission1");
+			Assert.True(p.Said("Mission2 does not take clicks"));
+			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
+			Assert.True(p.Said("scene Game_SceneParis"));
+		}
+
+		[Fact]
+		public void Job19_WinAMissionThenGoOn() {
+			Play p = Run("bouton_Paris", 1);
+			Assert.Equal("M1", Play.Get<UILabel>("ObjectifMission").text);
+			Assert.True(Shown("ObjectifMission"));
+			p.Do("hold Accelerate 200", "frames 2");
+			Assert.True(Shown("WinPanel"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Mis1_1"));
+			Assert.Equal(1, PlayerPrefs.GetInt("PlayerLevel"));
+			Assert.Equal(2, PlayerPrefs.GetInt("SelectedMission"));
+			p.Do("click nextMission", "frames 160");
+			Assert.Equal("M2", Play.Get<UILabel>("ObjectifMission").text);
+			Assert.False(Shown("WinPanel"));
+		}
+
+		[Fact]
+		public void MissionsUnlockOneByOneAndShowTheirMapsTerms() {
+			Play p = Menu(("Carte2", 1), ("Mis2_1", 1), ("Mis2_2", 1)).Do("click Play", "click Missions");
+			Assert.True(Play.Get<BoxCollider>("bouton_A4").enabled);
+			Assert.False(Play.Get<BoxCollider>("bouton_PeriphSud").enabled);
+			p.Do("click bouton_A4");
+			Assert.True(Play.Get<BoxCollider>("Mission3").enabled);
+			Assert.False(Play.Get<BoxCollider>("Mission4").enabled);
+			Assert.Equal("MissionLock", Play.Get<UISprite>("Mission4").spriteName);
+			Assert.True(Play.Get<UISprite>("Validation2").enabled);
+			Assert.False(Play.Get<UISprite>("Validation3").enabled);
+			Assert.Equal("M13", Play.Get<UILabel>("DescriptionMission3").text);
+			Assert.Equal("Miss13", Play.Get<UILabel>("Mis3").text);
+			p.Do("click backToCarte");
+			Assert.False(Shown("MissionsNGUI"));
+			p.Do("click bouton_A4", "click backSelect");
+			Assert.True(Shown("SelectMode"));
+			Assert.False(Shown("Cartes"));
+		}
+
+		[Fact]
+		public void NoMissionRunsInAFreeRunOrOnALockedMap() {
+			Play p = Menu(("MissionOnRoad", 0), ("SelectedMission", 1), ("CarteSelect", "Paris"));
+			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
+			Assert.False(Play.Get<MissionManager>("MissionManage").enabled);
+			Assert.False(Shown("WinPanel"));
+			p = Menu(("MissionOnRoad", 1), ("SelectedMission", 1), ("CarteSelect", "A4"));
+			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
+			Assert.False(Shown("WinPanel"));
+			Assert.False(PlayerPrefs.HasKey("Mis2_1"));
+		}
+
+		[Fact]
+		public void ATimedGoalStartsOverWhenItsConditionBreaks() {
+			// A4 mission 2: 140 km/h held for 10 s
+			Play p = Run("bouton_A4", 2, ("Carte2", 1), ("Mis2_1", 1));
+			p.Do("hold Accelerate 400", "hold Brake 150", "hold Accelerate 400");
+			Assert.False(Shown("WinPanel"));
+			p.Do("hold Accelerate 200");
+			Assert.True(Shown("WinPanel"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_2"));
+		}
+
+		[Fact]
+		public void TheRivalDrivesAheadAndIsBeatenWhenItFallsBehind() {
+			// A4 mission 5 races the car of mission 15
+			Play p = Run("bouton_A4", 5, ("Carte2", 1), ("Mis2_4", 1));
+			Transform rival = Play.Get("M15(Clone)").transform;
+			p.Do("frames 200");
+			Assert.True(rival.position.z > 60);
+			Assert.False(Shown("WinPanel"));
+			p.Do("hold Accelerate 700");
+			Assert.True(Shown("WinPanel"));
+			Assert.True(rival.position.z <= 0);
+			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_5"));
+			Assert.Equal(6, PlayerPrefs.GetInt("SelectedMission"));
+			p.Do("frames 2", "click nextMission");
+			Assert.True(p.Said("scene Garage"));
+		}
+
+		[Fact]
+		public void TheRivalChangesLaneAroundTraffic() {
+			Play p = Run("bouton_Paris", 5, ("Mis1_4", 1));
+			GameObject rival = Play.Get("M5(Clone)");
+			Assert.Equal(-3.5f, rival.transform.position.x);
+			GameObject truck = new GameObject("truck") { tag = "obstacle" };
+			truck.AddComponent<BoxCollider>().size = new Vector3(2, 2, 4);
+			truck.transform.position = rival.transform.position + new Vector3(0, 0, 8);
+			p.Do("frames 20");
+			Assert.Equal(-4.5f, rival.transform.position.x);
+			truck.transform.position = rival.transform.position + new Vector3(0, 0, 8);
+			p.Do("frames 20");
+			Assert.Equal(1f, rival.transform.position.x);
+		}
+
+		[Fact]
+		public void WinningAMapsLastMissionOpensTheNextMap() {
+			Play p = Run("bouton_Paris", 10, ("Mis1_9", 1));
+			Assert.NotNull(Play.Get("M10(Clone)"));
+			p.Do("hold Accelerate 900");
+			Assert.True(Shown("WinPanel"));
+			Assert.Equal(1, PlayerPrefs.GetInt("Carte2"));
+			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
+			Assert.Equal(10, PlayerPrefs.GetInt("PlayerLevel"));
+			p.Do("frames 2", "click nextMission", "load Menu", "click Play", "click Missions");
+			Assert.True(Play.Get<BoxCollider>("bouton_A4").enabled);
 		}
 	}
 }
