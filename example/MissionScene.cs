@@ -97,8 +97,8 @@ namespace Example {
 		// ---- "Game_SceneParis"
 
 		static void MissionsGame(GameObject ui) {
-			if (Engine.FindAny("PanelGame") == null) GameStandIn(ui);
-			GUIManager gui = Engine.FindAny("PanelGame").GetComponent<GUIManager>();
+			if (GameObject.FindWithTag("PanelGame") == null) GameStandIn(ui);
+			GUIManager gui = GameObject.FindWithTag("PanelGame").GetComponent<GUIManager>();
 			Add<GUIClickEventReceiver>(Button("nextMission", gui.winPanel), g => g.clickType = ClickType.nextMission);
 
 			// the rival: MissionManager switches it on in the rival missions, activateBoss by "mode"

@@ -49,6 +49,7 @@ namespace Game.Tests {
 			Play p = Run("bouton_Paris", 1);
 			Assert.Equal("M1", Play.Get<UILabel>("ObjectifMission").text);
 			Assert.True(Shown("ObjectifMission"));
+			Assert.False(Play.Get<MoveIaEnnemi>("PanelIaEnnemi").enabled);
 			p.Do("hold Accelerate 200", "frames 2");
 			Assert.True(Shown("WinPanel"));
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis1_1"));
