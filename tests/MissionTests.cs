@@ -30,6 +30,7 @@ namespace Game.Tests {
 		}
 
 		static bool Shown(string name) { return Play.Get(name).activeInHierarchy; }
+		static bool Won() { return GUIManager.instance.winPanel.activeInHierarchy; }
 
 		[Fact]
 		public void Job3_ChooseAMapAndAMission() {
@@ -47,17 +48,17 @@ namespace Game.Tests {
 		[Fact]
 		public void Job19_WinAMissionThenGoOn() {
 			Play p = Run("bouton_Paris", 1);
-			Assert.Equal("M1", Play.Get<UILabel>("ObjectifMission").text);
-			Assert.True(Shown("ObjectifMission"));
+			Assert.Equal("M1", GUIManager.instance.objectifMis.text);
+			Assert.True(GUIManager.instance.objectMOn.activeInHierarchy);
 			Assert.False(Play.Get<MoveIaEnnemi>("PanelIaEnnemi").enabled);
 			p.Do("hold Accelerate 200", "frames 2");
-			Assert.True(Shown("WinPanel"));
+			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis1_1"));
 			Assert.Equal(1, PlayerPrefs.GetInt("PlayerLevel"));
 			Assert.Equal(2, PlayerPrefs.GetInt("SelectedMission"));
 			p.Do("click nextMission", "frames 160");
-			Assert.Equal("M2", Play.Get<UILabel>("ObjectifMission").text);
-			Assert.False(Shown("WinPanel"));
+			Assert.Equal("M2", GUIManager.instance.objectifMis.text);
+			Assert.False(Won());
 		}
 
 		[Fact]
@@ -76,8 +77,8 @@ namespace Game.Tests {
 			p.Do("click backToCarte");
 			Assert.False(Shown("MissionsNGUI"));
 			p.Do("click bouton_A4", "click backSelect");
-			Assert.True(Shown("SelectMode"));
-			Assert.False(Shown("Cartes"));
+			Assert.True(NGUIManager.instance.selectModeNGUI.activeInHierarchy);
+			Assert.False(NGUIManager.instance.carteNGUI.activeInHierarchy);
 		}
 
 		[Fact]
@@ -85,10 +86,10 @@ namespace Game.Tests {
 			Play p = Menu(("MissionOnRoad", 0), ("SelectedMission", 1), ("CarteSelect", "Paris"));
 			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
 			Assert.False(Play.Get<MissionManager>("MissionManage").enabled);
-			Assert.False(Shown("WinPanel"));
+			Assert.False(Won());
 			p = Menu(("MissionOnRoad", 1), ("SelectedMission", 1), ("CarteSelect", "A4"));
 			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
-			Assert.False(Shown("WinPanel"));
+			Assert.False(Won());
 			Assert.False(PlayerPrefs.HasKey("Mis2_1"));
 		}
 
@@ -97,9 +98,9 @@ namespace Game.Tests {
 			// A4 mission 2: 140 km/h held for 10 s
 			Play p = Run("bouton_A4", 2, ("Carte2", 1), ("Mis2_1", 1));
 			p.Do("hold Accelerate 400", "hold Brake 150", "hold Accelerate 400");
-			Assert.False(Shown("WinPanel"));
+			Assert.False(Won());
 			p.Do("hold Accelerate 200");
-			Assert.True(Shown("WinPanel"));
+			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_2"));
 		}
 
@@ -110,9 +111,9 @@ namespace Game.Tests {
 			Transform rival = Play.Get("M15(Clone)").transform;
 			p.Do("frames 200");
 			Assert.True(rival.position.z > 60);
-			Assert.False(Shown("WinPanel"));
+			Assert.False(Won());
 			p.Do("hold Accelerate 700");
-			Assert.True(Shown("WinPanel"));
+			Assert.True(Won());
 			Assert.True(rival.position.z <= 0);
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_5"));
 			Assert.Equal(6, PlayerPrefs.GetInt("SelectedMission"));
@@ -140,7 +141,7 @@ namespace Game.Tests {
 			Play p = Run("bouton_Paris", 10, ("Mis1_9", 1));
 			Assert.NotNull(Play.Get("M10(Clone)"));
 			p.Do("hold Accelerate 900");
-			Assert.True(Shown("WinPanel"));
+			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Carte2"));
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
 			Assert.Equal(10, PlayerPrefs.GetInt("PlayerLevel"));
