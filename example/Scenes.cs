@@ -11,6 +11,7 @@ namespace Example {
 			Engine.RegisterScene("Game_SceneParis", Game);
 			RegisterPrefabs();
 			RegisterMenuPrefabs();
+			RegisterMissions();
 		}
 
 		// ---- small builders shared by the scenes
