@@ -7,10 +7,6 @@ using UnityEngine;
 
 namespace Example {
 	public static partial class Scenes {
-		// the map buttons (the free-run map panel's) and the name each gives to the missions
-		static readonly string[] mapButtons = { "bouton_Paris", "bouton_A4", "bouton_PeriphSud", "bouton_A3", "bouton_PeriphNord" };
-		static readonly string[] mapNames = { "Paris", "A4", "PeriphS", "A3", "PeriphN" };
-
 		public static void RegisterMissions() {
 			foreach (int n in new[] { 5, 10, 15, 20, 25, 30, 35, 40, 45, 46, 50 })
 				Engine.RegisterPrefab("Ennemi/M" + n, () => Ennemi("M" + n));
@@ -56,42 +52,9 @@ namespace Example {
 			Add<GUIClickEventReceiver>(back, g => g.clickType = ClickType.backToCarte);
 			Add<UIButtonActivate>(back, a => { a.target = panel; a.state = false; });
 			Add<GUIClickEventReceiver>(Button("backSelect", panel), g => g.clickType = ClickType.backSelect);
-			// joined to the menu's parts once the whole scene is built, whatever their order
-			Add<MissionsLinks>(Obj("MissionsLinks"), l => l.panel = panel);
+			// the mode choice's "Missions": the free-run maps then choose a mission's map
+			Add<GUIClickEventReceiver>(Button("Missions", ui.transform.Find("PanelSelectMode").gameObject), g => g.clickType = ClickType.Missions);
 			return panel;
-		}
-
-		/// <summary>Gives the menu's map buttons their mission names and NGUIManager the missions
-		/// panel; where the scene has no NGUIManager, a minimal title, mode choice and maps.</summary>
-		internal static void LinkMissionsMenu(GameObject panel) {
-			NGUIManager nm = UnityEngine.Object.FindObjectOfType<NGUIManager>();
-			if (nm == null) nm = MenuStandIn(panel.transform.parent.gameObject);
-			if (nm.missionsNGUI == null) nm.missionsNGUI = panel;
-			for (int i = 0; i < mapButtons.Length; i++) {
-				GameObject b = Engine.FindAny(mapButtons[i]);
-				if (b != null) b.GetComponent<GUIClickEventReceiver>().nameChoixCarte = mapNames[i];
-			}
-		}
-
-		// Stand-in for the menu's own parts (the Menu scene's owner builds the real ones).
-		static NGUIManager MenuStandIn(GameObject ui) {
-			GameObject title = Obj("Title", ui);
-			Add<GUIClickEventReceiver>(Button("Play", title), g => g.clickType = ClickType.Play);
-			GameObject select = Obj("SelectMode", ui, null, false);
-			Add<GUIClickEventReceiver>(Button("Missions", select), g => g.clickType = ClickType.Missions);
-			GameObject cartes = Obj("Cartes", ui, null, false);
-			foreach (string name in mapButtons) {
-				GameObject b = Button(name, cartes);
-				b.tag = "choixInfini";
-				b.GetComponent<UIButton>().disabledSprite = name + "_lock";
-				Add<ActiveOrLockBCarte>(b, a => a.uiTarget = b.GetComponent<UISprite>());
-				Add<GUIClickEventReceiver>(b);
-			}
-			Add<InitAdMob>(Obj("AdMob", ui), a => a.multipleBanners = true);
-			PopupTitle popup = Add<PopupTitle>(Obj("PopupTitle", ui, null, false), p => p.nguiTitle = title);
-			return Add<NGUIManager>(Obj("NGUIManager", ui), n => {
-				n.titleNGUI = title; n.selectModeNGUI = select; n.carteNGUI = cartes; n.titlePopUp = popup;
-			});
 		}
 
 		// ---- "Game_SceneParis"
@@ -158,9 +121,4 @@ namespace Example {
 		}
 	}
 
-	/// <summary>Joins the missions panel to the menu's parts after the scene is built (Awake).</summary>
-	public class MissionsLinks : MonoBehaviour {
-		public GameObject panel;
-		void Awake() { Scenes.LinkMissionsMenu(panel); }
-	}
 }
