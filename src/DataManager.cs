@@ -179,7 +179,7 @@ public class DataManager : MonoBehaviour {
 		AdMob.ShowBannerEndBot ();
 		AdMob.StartInterstitialAd ();
 		//créer un highscore si le score actuel est plus grand que le highscore enregistré
-		if(getTotalScore() > getHighScore()) 
+		if(getScore() > getHighScore()) 
 		{
 			PlayerPrefs.SetInt("HighScore", getScore());
 		}

@@ -21,7 +21,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public event PauseHandler onPauseGame;
 
-	// the run goes on: from the end of the first countdown to the end
+	// the run goes on: from the end of the first countdown to the end, except while paused
 	public bool gameActive { get; private set; }
 	// paused, counting down to resume, or ended
 	public bool gamePaused { get; private set; }
@@ -113,10 +113,10 @@ public class GameManager : MonoBehaviour {
 	/// first. Nothing happens during a countdown or once the run is over.
 	/// </summary>
 	public void pauseGame(bool pause) {
-		if(!gameActive || gameEnded || lockOnDecompte) {
+		if(gameEnded || lockOnDecompte) {
 			return;
 		}
-		if(pause && !gamePaused) {
+		if(pause && gameActive && !gamePaused) {
 			setPaused(true);
 			player.GetComponent<CarAudio>().MuteSound();
 			guiManager.showGUI(GUIState.Pause);
@@ -127,9 +127,10 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 
-	// freezes or frees the traffic
+	// freezes or frees the traffic and its lane changes
 	void setPaused(bool paused) {
 		gamePaused = paused;
+		gameActive = !paused && !gameEnded;
 		if(onPauseGame != null) {
 			onPauseGame(paused);
 		}
@@ -165,10 +166,6 @@ public class GameManager : MonoBehaviour {
 		}
 		CameraStatick statick = cam.GetComponent<CameraStatick>();
 		if(statick != null && statick.enabled) {
-			// nothing sets its target: it then shakes about itself
-			if(statick.target == null) {
-				statick.target = statick.transform;
-			}
 			statick.ActiveShake();
 		}
 	}
@@ -193,8 +190,9 @@ public class GameManager : MonoBehaviour {
 		if(crash) {
 			player.GetComponent<Car>().isDead = true;
 		}
-		dataManager.saveResults();
+		// the panel first: it shows the record beaten and its badge before the save raises it
 		guiManager.showGUI(GUIState.EndGame);
+		dataManager.saveResults();
 	}
 
 	/// <summary>

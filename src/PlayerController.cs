@@ -46,9 +46,6 @@ public class PlayerController : MonoBehaviour {
 	// the car whose upgrades count: the one carried from the garage, else this one
 	Car statsCar;
 	GameManager gameManager;
-	// a pedal was held this frame / last frame (Repos calls Deceleration whatever the pedals)
-	bool pedal;
-	bool pedalLastFrame;
 
 	public void Awake() {
 		if(gameObject.tag == "Player") {
@@ -102,7 +99,6 @@ public class PlayerController : MonoBehaviour {
 		if(!running()) {
 			return;
 		}
-		pedal = true;
 		car.isAccelerating = true;
 		car.isBracking = false;
 		car.isDecelerating = false;
@@ -118,7 +114,6 @@ public class PlayerController : MonoBehaviour {
 		if(!running()) {
 			return;
 		}
-		pedal = true;
 		car.isAccelerating = false;
 		car.isBracking = speed > 0;
 		car.isDecelerating = !car.isBracking;
@@ -127,11 +122,10 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// No pedal, each physics step (Repos): the car rolls and slows down. Skipped after a frame
-	/// with a pedal held, as Repos calls it in any case.
+	/// No pedal, each physics step (Repos): the car rolls and slows down.
 	/// </summary>
 	public void Deceleration() {
-		if(!running() || pedalLastFrame) {
+		if(!running()) {
 			return;
 		}
 		car.isAccelerating = false;
@@ -161,13 +155,5 @@ public class PlayerController : MonoBehaviour {
 
 		coefAccel = (maxSpeedCar > 0) ? speed / maxSpeedCar : 0;
 		coefSpeed = coefAccel * 10f;
-	}
-
-	public void LateUpdate() {
-		if(instance != this) {
-			return;
-		}
-		pedalLastFrame = pedal;
-		pedal = false;
 	}
 }

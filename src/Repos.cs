@@ -6,7 +6,7 @@ using UnityEngine;
 public class Repos : MonoBehaviour {
 	GameObject getPanel;
    PlayerController getPlayC;
-    string nameSprite;
+    UIButton acc, frein;
 
     public GameObject lightR;
     public GameObject lightL;
@@ -14,14 +14,12 @@ public class Repos : MonoBehaviour {
 	// Use this for initialization
 
 	void Start () {
-        GameObject acc = GameObject.FindWithTag ("accel");
-        // The state is read once in Start, and the brake value overwrites the gas one.
-        nameSprite = acc.GetComponent<UIButton>().state.ToString();
-         GameObject frein = GameObject.FindWithTag ("freinage");
-        nameSprite = frein.GetComponent<UIButton>().state.ToString();
+        acc = GameObject.FindWithTag ("accel").GetComponent<UIButton>();
+         frein = GameObject.FindWithTag ("freinage").GetComponent<UIButton>();
 	}
     void FixedUpdate() {
-        if (nameSprite != "Pressed") {
+        // Each physics step, neither pedal held.
+        if (acc.state != UIButton.State.Pressed && frein.state != UIButton.State.Pressed) {
             if (getPlayC == null) {
                 getPlayC = PlayerController.instance;
             } else {

@@ -153,7 +153,7 @@ public class implementationTestSecLane : MonoBehaviour
     }
 
     /// <summary>
-    /// Lane x here is 1.6 or 4.5, while SwitchingLane tests 1.5 by exact equality.
+    /// Places a car 150 plus inc ahead at x 1.5 or 4.5, the lanes that SwitchingLane tests.
     /// </summary>
     void positionCar(GameObject car, float inc)
     {
@@ -162,7 +162,7 @@ public class implementationTestSecLane : MonoBehaviour
 
         if (!chooseVa)
         {
-            chooseX = 1.6f;
+            chooseX = 1.5f;
         }
         else
         {
