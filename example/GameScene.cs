@@ -6,7 +6,7 @@ namespace Example {
 	public static partial class Scenes {
 		static void Game() {
 			// the car chosen in the garage comes with DontDestroyOnLoad; a scene opened directly gets one
-			if (GameObject.FindWithTag("savePlayerCar") == null) CarriedCar();
+			carried = GameObject.FindWithTag("savePlayerCar") ?? CarriedCar();
 			GameObject ui = Obj("UI Root");
 			// the screen's widgets are away from the road (their colliders take the clicks)
 			ui.transform.position = new Vector3(0, 1000, 0);
@@ -39,6 +39,8 @@ namespace Example {
 		}
 
 		// ---- the HUD and the panels: GameManager, DataManager and GUIManager on "PanelGame"
+
+		static GameObject carried;
 
 		static void GamePanel(GameObject ui) {
 			GameObject panel = Obj("PanelGame", ui, "PanelGame");
@@ -111,7 +113,8 @@ namespace Example {
 		static GameObject Tagged(GameObject go, string tag) { go.tag = tag; return go; }
 
 		static void Click(GameObject button, ClickType type) {
-			Add<GUIClickEventReceiver>(button, r => r.clickType = type);
+			// the car that the buttons carry to the next scene (the carried one takes its place)
+			Add<GUIClickEventReceiver>(button, r => { r.clickType = type; r.playerCar = carried; });
 		}
 
 		/// <summary>A prefab that an inspector field names (built once, outside the scene).</summary>
@@ -198,11 +201,12 @@ namespace Example {
 		}
 
 		/// <summary>What the garage's ValidateSelection carries: a copy of the chosen car, its Car off.</summary>
-		static void CarriedCar() {
+		static GameObject CarriedCar() {
 			GameObject car = Obj("savePlayerCar", null, "savePlayerCar");
 			Add<Car>(car, c => { CarStats(c); c.enabled = false; });
 			Add<PlayerController>(car);
 			CarSound(car);
+			return car;
 		}
 	}
 }
