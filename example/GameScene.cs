@@ -21,7 +21,8 @@ namespace Example {
 			MissionsGame(ui);
 			ServicesGame(ui);
 			// what the run needs when the other parts do not bring it: the mission manager, the
-			// rival's panel (MissionManager.Start) and AdMob's banners (DataManager.saveResults)
+			// rival's panel (MissionManager.Start) and, when the scene is opened directly, AdMob's
+			// banners (DataManager.saveResults)
 			if (GameObject.FindWithTag("MissionManage") == null) {
 				GameObject missions = Obj("MissionManager", ui, "MissionManage");
 				Add<MissionManager>(missions);
@@ -29,7 +30,7 @@ namespace Example {
 			}
 			if (GameObject.FindWithTag("PanelIaEnnemi") == null)
 				Add<MoveIaEnnemi>(Obj("PanelIaEnnemi", ui, "PanelIaEnnemi"), m => m.enabled = false);
-			if (UnityEngine.Object.FindObjectOfType<InitAdMob>() == null)
+			if (!AdMob.isInit && UnityEngine.Object.FindObjectOfType<InitAdMob>() == null)
 				Add<InitAdMob>(Obj("AdMob"), a => {
 					a.multipleBanners = true;
 					a.idBannerGarage = "ADMOB_BANNER_GARAGE_ID"; a.idBannerMissions = "ADMOB_BANNER_MISSIONS_ID";
