@@ -20,16 +20,7 @@ namespace Example {
 			Add<CameraStatick>(cam, c => c.target = cam.transform);
 			MissionsGame(ui);
 			ServicesGame(ui);
-			// what the run needs when the other parts do not bring it: the mission manager, the
-			// rival's panel (MissionManager.Start) and, when the scene is opened directly, AdMob's
-			// banners (DataManager.saveResults)
-			if (GameObject.FindWithTag("MissionManage") == null) {
-				GameObject missions = Obj("MissionManager", ui, "MissionManage");
-				Add<MissionManager>(missions);
-				Add<ActivateMission>(missions);
-			}
-			if (GameObject.FindWithTag("PanelIaEnnemi") == null)
-				Add<MoveIaEnnemi>(Obj("PanelIaEnnemi", ui, "PanelIaEnnemi"), m => m.enabled = false);
+			// AdMob's banners (DataManager.saveResults) when the scene is opened directly
 			if (!AdMob.isInit && UnityEngine.Object.FindObjectOfType<InitAdMob>() == null)
 				Add<InitAdMob>(Obj("AdMob"), a => {
 					a.multipleBanners = true;
@@ -81,14 +72,14 @@ namespace Example {
 			});
 			Add<PressButtonAcc>(Tagged(Button("accel", hud), "accel"));
 			Add<PressButtonFre>(Tagged(Button("freinage", hud), "freinage"));
-			Click(Button("Pause", hud), ClickType.Pause);
-			Click(Button("SwitchCam", hud), ClickType.SwitchCam);
+			GameClick(Button("Pause", hud), ClickType.Pause);
+			GameClick(Button("SwitchCam", hud), ClickType.SwitchCam);
 
 			g.pausePanel = Obj("PanelPause", panel);
-			Click(Button("Resume", g.pausePanel), ClickType.Resume);
-			Click(Button("PauseRestart", g.pausePanel), ClickType.Restart);
-			Click(Button("PauseMenu", g.pausePanel), ClickType.Menu);
-			Click(Button("EndGame", g.pausePanel), ClickType.EndGame);
+			GameClick(Button("Resume", g.pausePanel), ClickType.Resume);
+			GameClick(Button("PauseRestart", g.pausePanel), ClickType.Restart);
+			GameClick(Button("PauseMenu", g.pausePanel), ClickType.Menu);
+			GameClick(Button("EndGame", g.pausePanel), ClickType.EndGame);
 
 			GameObject end = g.endGamePanel = Obj("PanelEndGame", panel);
 			g.endGametitlegameov = Label("endGametitlegameov", end);
@@ -98,9 +89,9 @@ namespace Example {
 			g.endGameRecord = Label("endGameRecord", end);
 			g.endGameTotal = Label("endGameTotal", end);
 			g.bestrecord = Obj("BestRecord", end);
-			Click(Button("Restart", end), ClickType.Restart);
-			Click(Button("Menu", end), ClickType.Menu);
-			Click(Button("Garage", end), ClickType.Garage);
+			GameClick(Button("Restart", end), ClickType.Restart);
+			GameClick(Button("Menu", end), ClickType.Menu);
+			GameClick(Button("Garage", end), ClickType.Garage);
 
 			GameObject win = g.winPanel = Obj("PanelWin", panel, null, false);
 			g.endGametitleWin = Label("endGametitleWin", win);
@@ -113,7 +104,7 @@ namespace Example {
 
 		static GameObject Tagged(GameObject go, string tag) { go.tag = tag; return go; }
 
-		static void Click(GameObject button, ClickType type) {
+		static void GameClick(GameObject button, ClickType type) {
 			// the car that the buttons carry to the next scene (the carried one takes its place)
 			Add<GUIClickEventReceiver>(button, r => { r.clickType = type; r.playerCar = carried; });
 		}

@@ -60,7 +60,6 @@ namespace Example {
 		// ---- "Game_SceneParis"
 
 		static void MissionsGame(GameObject ui) {
-			if (GameObject.FindWithTag("PanelGame") == null) GameStandIn(ui);
 			GUIManager gui = GameObject.FindWithTag("PanelGame").GetComponent<GUIManager>();
 			Add<GUIClickEventReceiver>(Button("nextMission", gui.winPanel), g => g.clickType = ClickType.nextMission);
 
@@ -74,51 +73,5 @@ namespace Example {
 			Add<ActivateMission>(manage);
 			Add<MissionManager>(manage, m => m.enabled = false);
 		}
-
-		// Stand-in for the game scene's own parts (the Game scene's owner builds the real ones): the
-		// managers with the HUD fields they use, the player's car and the pedals.
-		static void GameStandIn(GameObject ui) {
-			GameObject hud = Obj("InGame", ui);
-			Func<string, GameObject> panel = name => Obj(name, ui, null, false);
-			GameObject objective = Obj("ObjectifMission", ui);
-			UILabel objectiveLabel = Add<UILabel>(objective);
-			Add<Localize>(objective);
-			GameObject gas = Button("Accelerate", hud);
-			gas.tag = "accel";
-			Add<PressButtonAcc>(gas);
-			GameObject brake = Button("Brake", hud);
-			brake.tag = "freinage";
-			Add<PressButtonFre>(brake);
-
-			GameObject win = panel("WinPanel"), end = panel("EndGamePanel");
-			GameObject pg = Obj("PanelGame", ui, "PanelGame");
-			Add<GameManager>(pg);
-			Add<DataManager>(pg);
-			Add<GUIManager>(pg, g => {
-				g.endGamePanel = end; g.pausePanel = panel("PausePanel"); g.winPanel = win; g.Combo = panel("Combo");
-				g.inGamePanel = hud; g.afficheDebloqCar = panel("CarUnlocked"); g.bestrecord = panel("BestRecord");
-				g.multiplyCo = Label("Combo multiplier", hud); g.inGameScore = Label("Bonus", hud);
-				g.inGameDistance = Label("Distance", hud); g.inGameVitesse = Label("Speed", hud);
-				g.endGametitleWin = Label("WinTitle", win); g.endGameScoreW = Label("WinScore", win); g.endGameTimeW = Label("WinTime", win);
-				g.endGameRecordW = Label("WinRecord", win); g.endGameTotalW = Label("WinTotal", win); g.endGameBonusW = Label("WinBonus", win);
-				g.endGametitlegameov = Label("EndTitle", end); g.endGameScore = Label("EndScore", end); g.endGameTime = Label("EndTime", end);
-				g.endGameRecord = Label("EndRecord", end); g.endGameTotal = Label("EndTotal", end); g.endGameBonus = Label("EndBonus", end);
-				g.countdownL = Label("Countdown", ui); g.countGaMO = g.countdownL.gameObject;
-				g.objectifMis = objectiveLabel; g.objectMOn = objective;
-				g.bonusVoieOppos = Label("OppositeBonus", ui); g.bonusVoieOpposGameObj = g.bonusVoieOppos.gameObject;
-				g.bonusMaxVite = Label("SpeedBonus", ui); g.bonusMaxViteGameObj = g.bonusMaxVite.gameObject;
-				g.compteurBonus = Label("BonusCount", ui); g.comptGameObj = g.compteurBonus.gameObject;
-			});
-
-			GameObject player = Obj("Player", null, "Player");
-			player.layer = LayerMask.NameToLayer("Player");
-			Add<Car>(player, c => {
-				c.nameItem = "car"; c.lvlFirstAcceleration = new[] { 5f }; c.lvlSecAcceleration = new[] { 3f };
-				c.lvlBracking = new[] { 20f }; c.lvlDirection = new[] { 1f }; c.lvlSpeed = new[] { 180f };
-			});
-			Add<PlayerController>(player);
-			Add<CarAudio>(player, a => a.enabled = false);
-		}
 	}
-
 }

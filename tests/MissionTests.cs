@@ -51,7 +51,7 @@ namespace Game.Tests {
 			Assert.Equal("M1", GUIManager.instance.objectifMis.text);
 			Assert.True(GUIManager.instance.objectMOn.activeInHierarchy);
 			Assert.False(Play.Get<MoveIaEnnemi>("PanelIaEnnemi").enabled);
-			p.Do("hold Accelerate 200", "frames 2");
+			p.Do("hold accel 200", "frames 2");
 			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis1_1"));
 			Assert.Equal(1, PlayerPrefs.GetInt("PlayerLevel"));
@@ -84,11 +84,11 @@ namespace Game.Tests {
 		[Fact]
 		public void NoMissionRunsInAFreeRunOrOnALockedMap() {
 			Play p = Menu(("MissionOnRoad", 0), ("SelectedMission", 1), ("CarteSelect", "Paris"));
-			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
+			p.Do("load Game_SceneParis", "frames 160", "hold accel 200");
 			Assert.False(Play.Get<MissionManager>("MissionManage").enabled);
 			Assert.False(Won());
 			p = Menu(("MissionOnRoad", 1), ("SelectedMission", 1), ("CarteSelect", "A4"));
-			p.Do("load Game_SceneParis", "frames 160", "hold Accelerate 200");
+			p.Do("load Game_SceneParis", "frames 160", "hold accel 200");
 			Assert.False(Won());
 			Assert.False(PlayerPrefs.HasKey("Mis2_1"));
 		}
@@ -97,9 +97,9 @@ namespace Game.Tests {
 		public void ATimedGoalStartsOverWhenItsConditionBreaks() {
 			// A4 mission 2: 140 km/h held for 10 s
 			Play p = Run("bouton_A4", 2, ("Carte2", 1), ("Mis2_1", 1));
-			p.Do("hold Accelerate 400", "hold Brake 150", "hold Accelerate 400");
+			p.Do("hold accel 400", "hold freinage 150", "hold accel 400");
 			Assert.False(Won());
-			p.Do("hold Accelerate 200");
+			p.Do("hold accel 200");
 			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_2"));
 		}
@@ -112,7 +112,7 @@ namespace Game.Tests {
 			p.Do("frames 200");
 			Assert.True(rival.position.z > 60);
 			Assert.False(Won());
-			p.Do("hold Accelerate 700");
+			p.Do("hold accel 700");
 			Assert.True(Won());
 			Assert.True(rival.position.z <= 0);
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_5"));
@@ -140,7 +140,7 @@ namespace Game.Tests {
 		public void WinningAMapsLastMissionOpensTheNextMap() {
 			Play p = Run("bouton_Paris", 10, ("Mis1_9", 1));
 			Assert.NotNull(Play.Get("M10(Clone)"));
-			p.Do("hold Accelerate 900");
+			p.Do("hold accel 900");
 			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Carte2"));
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
