@@ -62,7 +62,7 @@ namespace Example {
 			case "drag": Drag(Named(w[1]), Num(w[2])); break;
 			case "frames": Engine.Frames(int.Parse(w[1])); break;
 			case "show": Show(w[1]); break;
-			case "pref": Pref(w[1] == "enc" ? w[2] : w[1], w[1] == "enc"); break;
+			case "pref": Pref(w[1] == "enc" ? w[2] : line.Trim().Substring(5).Trim(), w[1] == "enc"); break;
 			case "dialogs":
 				foreach (AndroidMessage d in AndroidMessage.open) Say("dialog \"" + d.title + "\": " + d.message);
 				if (AndroidMessage.open.Count == 0) Say("no dialog");

@@ -120,7 +120,7 @@ public class CarManager : ItemManager {
 		
 		//message to the colors
 		colorManager.setCarVisible(carVisible);
-		
+		stickerManager.setCarVisible(carVisible);
 		
 		//external messages
 		buttonUpgrade.setCarVisible(carVisible);
@@ -243,7 +243,7 @@ public class CarManager : ItemManager {
 		
 		//colors
 		colorManager.setCarVisible(carVisible);
-		
+		stickerManager.setCarVisible(carVisible);
 		
 		//buttons from the garage
 		buttonUpgrade.setCarVisible(carVisible);

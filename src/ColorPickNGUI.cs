@@ -35,9 +35,10 @@ public class ColorPickNGUI : MonoBehaviour {
         Vector3 mousePos = Input.mousePosition;
         int X = System.Convert.ToInt32(mousePos.x);
         int Y = System.Convert.ToInt32(mousePos.y);
-        // GetPixelBilinear takes normalised UV coordinates, and values outside 0..1 wrap or clamp
-        // according to the texture's wrap mode. Screen pixels plus offsets are passed here.
-        Color pickedColor = colorPicker.GetPixelBilinear(X + paramX, Y + paramY);
+        // GetPixelBilinear takes normalised UV coordinates: the screen pixels plus offsets, over
+        // the texture's size.
+        Color pickedColor = colorPicker.GetPixelBilinear((X + paramX) / (float)imageWidth, (Y + paramY) / (float)imageHeight);
+        setCar(CarManager.instance.getCarVisible());
         meshCar = car.getMeshRenderer();
         // The colour is written into material slot 1, which is then assigned to slot 0.
         matCar = meshCar.materials[1];

@@ -81,8 +81,12 @@ public class ModifSystem : MonoBehaviour {
         panelColors.SetActive(false);
     }
 
+    /// <summary>
+    /// Leaving the sticker panel reloads the saved stickers, which drops unsaved choices.
+    /// </summary>
     public void desactivateSticker()
     {
+        StickerManager.instance.quitStickerMenu();
         panelSticker.SetActive(false);
     }
 }

@@ -58,8 +58,12 @@ public class NGUIGarageListener : MonoBehaviour {
 			modifSystem.desactivateUpgrades();
 			carSystem.desactivate();
 			break;
-        // The sticker click changes no panel here.
         case ClickTypeGarage.OpenMenuSticker:
+            modifSystem.activateSticker();
+            modifSystem.desactivateColors();
+            modifSystem.desactivateUpgrades();
+            modifSystem.desactivateWheels();
+            carSystem.desactivate();
             break;
 		// This path does not close the sticker panel.
 		case ClickTypeGarage.OpenMenuGlobal:

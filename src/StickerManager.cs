@@ -27,6 +27,7 @@ public class StickerManager : ItemManager {
 	
 	public void Awake(){
 		instance = this;
+		emplacementManager = EmplacementManager.instance;
 	}
 
 	public void setStickerToit(Sticker newSticker){
@@ -68,10 +69,11 @@ public class StickerManager : ItemManager {
 		return this.selectedSticker;
 	}
 	/// <summary>
-	/// Requires an area to be selected first, since the switch reads selectedEmplacement; the slot
-	/// is replaced and all areas redrawn.
+	/// Requires an area to be selected first, since the switch reads selectedEmplacement; the area's
+	/// sticker is cleaned, then the slot is replaced and all areas redrawn.
 	/// </summary>
 	public void setSelectedSticker(Sticker newSticker){
+		this.cleanSticker();
 		this.selectedSticker = newSticker;
 
 		switch(this.selectedEmplacement.stickerEmplacement){
@@ -132,6 +134,8 @@ public class StickerManager : ItemManager {
 	}
 
 	public void setCarVisible(Car newCar){
+		// The last car's stickers are taken off before this car's are loaded.
+		this.emplacementManager.cleanAll();
 		this.carVisible = newCar;
 		// Projectors are matched to stickers by position; extra entries in the longer array are
 		// left unassigned.
