@@ -31,7 +31,7 @@ namespace UnityEngine {
 
 		/// <summary>Drops every object, coroutine and time of a previous run (tests start from here).</summary>
 		public static void Reset() {
-			foreach (GameObject go in objects.ToArray()) MarkDestroyed(go);
+			foreach (GameObject go in objects.ToArray()) if (!go.destroyed) MarkDestroyed(go);
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); prefabs.Clear();
 			pendingLevel = null; fixedAccumulator = 0; QuitRequested = false;
 			Time.Reset(); Input.Reset(); Physics.Clear();
