@@ -29,7 +29,9 @@ namespace Example {
 	public static class Host {
 		public static void Start(string scene, string prefsFile) {
 			Engine.Reset();
+			// the plug-ins start anew with the program
 			AndroidMessage.open.Clear();
+			AdColony.Reset(); UnityEngine.Advertisements.Advertisement.Reset(); FB.Reset(); GooglePlayGames.PlayGamesPlatform.Reset();
 			PlayerPrefs.UseFile(prefsFile);
 			Scenes.Register();
 			Engine.LoadScene(scene);

@@ -10,8 +10,6 @@ namespace Game.Tests {
 			AdMob.isInit = false;
 			typeof(AdMob).GetField("frequenceCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 			typeof(ShopManager).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-			AdColony.ready.Clear(); AdColony.playing = null;
-			Advertisement.ready = false;
 		}
 
 		// What the garage's ValidateSelection leaves for the menu: the chosen car (tag savePlayerCar) and JOUER.
