@@ -55,8 +55,9 @@ namespace Example {
 			g.bonusMaxVite = Label("bonusMaxVite", g.bonusMaxViteGameObj);
 			g.comptGameObj = Obj("CompteurBonus", hud, null, false);
 			g.compteurBonus = Label("compteurBonus", g.comptGameObj);
+			// the objective: its Localize (the term GUIManager sets) writes the UILabel on the same object
 			g.objectMOn = Obj("ObjectifMission", hud, null, false);
-			g.objectifMis = Label("objectifMis", g.objectMOn);
+			g.objectifMis = Add<UILabel>(g.objectMOn);
 			Add<I2.Loc.Localize>(g.objectMOn);
 			g.afficheDebloqCar = Obj("DebloqCar", hud, null, false);
 			GameObject popups = Obj("FloatingBonus", hud, "bonusP");

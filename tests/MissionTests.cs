@@ -29,6 +29,10 @@ namespace Game.Tests {
 			return Menu(prefs).Do("click Play", "click Missions", "click " + map, "click Mission" + mission, "frames 160");
 		}
 
+		// Paris and A4 have traffic both ways (lanes at ±1.5 and ±4.5): the car goes from its lane to
+		// the line between the ways, where it passes beside both
+		static readonly string[] MidRoad = { "tilt -1", "hold accel 66", "tilt 0" };
+
 		static bool Shown(string name) { return Play.Get(name).activeInHierarchy; }
 		static bool Won() { return GUIManager.instance.winPanel.activeInHierarchy; }
 
@@ -97,7 +101,7 @@ namespace Game.Tests {
 		public void ATimedGoalStartsOverWhenItsConditionBreaks() {
 			// A4 mission 2: 140 km/h held for 10 s
 			Play p = Run("bouton_A4", 2, ("Carte2", 1), ("Mis2_1", 1));
-			p.Do("hold accel 400", "hold freinage 150", "hold accel 400");
+			p.Do(MidRoad).Do("hold accel 300", "hold freinage 150", "hold accel 400");
 			Assert.False(Won());
 			p.Do("hold accel 200");
 			Assert.True(Won());
@@ -109,7 +113,7 @@ namespace Game.Tests {
 			// A4 mission 5 races the car of mission 15
 			Play p = Run("bouton_A4", 5, ("Carte2", 1), ("Mis2_4", 1));
 			Transform rival = Play.Get("M15(Clone)").transform;
-			p.Do("frames 200");
+			p.Do(MidRoad).Do("frames 150");
 			Assert.True(rival.position.z > 60);
 			Assert.False(Won());
 			p.Do("hold accel 700");
@@ -140,7 +144,7 @@ namespace Game.Tests {
 		public void WinningAMapsLastMissionOpensTheNextMap() {
 			Play p = Run("bouton_Paris", 10, ("Mis1_9", 1));
 			Assert.NotNull(Play.Get("M10(Clone)"));
-			p.Do("hold accel 900");
+			p.Do(MidRoad).Do("hold accel 900");
 			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Carte2"));
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
