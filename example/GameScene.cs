@@ -56,10 +56,10 @@ namespace Example {
 			g.comptGameObj = Obj("CompteurBonus", hud, null, false);
 			g.compteurBonus = Label("compteurBonus", g.comptGameObj);
 			// the objective: its Localize (the term GUIManager sets) writes the UILabel on the same object
-			g.objectMOn = Obj("ObjectifMission", hud, null, false);
+			g.objectMOn = Obj("ObjectifMission", panel, null, false);
 			g.objectifMis = Add<UILabel>(g.objectMOn);
 			Add<I2.Loc.Localize>(g.objectMOn);
-			g.afficheDebloqCar = Obj("DebloqCar", hud, null, false);
+			g.afficheDebloqCar = Obj("DebloqCar", panel, null, false);
 			GameObject popups = Obj("FloatingBonus", hud, "bonusP");
 			Add<AudioSource>(popups);
 			Add<DriverFloatingBonus>(popups, d => {
