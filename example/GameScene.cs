@@ -21,13 +21,7 @@ namespace Example {
 			MissionsGame(ui);
 			ServicesGame(ui);
 			// AdMob's banners (DataManager.saveResults) when the scene is opened directly
-			if (!AdMob.isInit && UnityEngine.Object.FindObjectOfType<InitAdMob>() == null)
-				Add<InitAdMob>(Obj("AdMob"), a => {
-					a.multipleBanners = true;
-					a.idBannerGarage = "ADMOB_BANNER_GARAGE_ID"; a.idBannerMissions = "ADMOB_BANNER_MISSIONS_ID";
-					a.idBannerSens = "ADMOB_BANNER_SENS_ID"; a.idBannerEndTop = "ADMOB_BANNER_END_TOP_ID";
-					a.idBannerEndBot = "ADMOB_BANNER_END_BOT_ID";
-				});
+			if (!AdMob.isInit && UnityEngine.Object.FindObjectOfType<InitAdMob>() == null) AdMobStart();
 		}
 
 		// ---- the HUD and the panels: GameManager, DataManager and GUIManager on "PanelGame"

@@ -254,11 +254,7 @@ namespace Example {
 			Add<BoutonGoToShopScene>(Button("ShopTab", freeCash), b => { b.ShopScene = shop; b.FreeCash = freeCash; });
 
 			// The ads: JOUER and ReturnHome hide the banners.
-			Add<InitAdMob>(Obj("AdMob"), a => {
-				a.multipleBanners = true;
-				a.idBannerGarage = "YOUR_ADMOB_BANNER_ID_GARAGE"; a.idBannerMissions = "YOUR_ADMOB_BANNER_ID_MISSIONS";
-				a.idBannerSens = "YOUR_ADMOB_BANNER_ID_SENS"; a.idBannerEndTop = "YOUR_ADMOB_BANNER_ID_ENDTOP"; a.idBannerEndBot = "YOUR_ADMOB_BANNER_ID_ENDBOT";
-			});
+			AdMobStart();
 			ServicesGarage(ui);
 		}
 

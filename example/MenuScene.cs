@@ -86,15 +86,7 @@ namespace Example {
 			Click(Button("BackShop", shop), ClickType.Back);
 
 			// The services behind: ads, music, the loading screen.
-			Add<InitAdMob>(Obj("AdMob"), a => {
-				a.multipleBanners = true;
-				a.idBanner = "YOUR_ADMOB_BANNER_ID";
-				a.idBannerGarage = "YOUR_ADMOB_BANNER_ID_GARAGE";
-				a.idBannerMissions = "YOUR_ADMOB_BANNER_ID_MISSIONS";
-				a.idBannerSens = "YOUR_ADMOB_BANNER_ID_SENS";
-				a.idBannerEndTop = "YOUR_ADMOB_BANNER_ID_ENDTOP";
-				a.idBannerEndBot = "YOUR_ADMOB_BANNER_ID_ENDBOT";
-			});
+			AdMobStart();
 			Add<AdColonyManager>(Obj("AdColony"));
 			Add<unityadsinit>(Obj("UnityAdsInit"));
 			Add<MusicManage>(Obj("MusicManager"), m => m.audclip = new[] { new AudioClip("track1", 95), new AudioClip("track2", 120) });

@@ -16,16 +16,10 @@ namespace Example {
 		static GameObject Ennemi(string name) {
 			GameObject car = Obj(name);
 			Add<Rigidbody>(car, r => { r.isKinematic = true; r.useGravity = false; });
-			Detector<EsquiveIAD>(car, new Vector3(0, 0, 8), new Vector3(2, 2, 10));
-			Detector<EsquiveIACD>(car, new Vector3(2.5f, 0, 0), new Vector3(2, 2, 8));
-			Detector<EsquiveIACG>(car, new Vector3(-2.5f, 0, 0), new Vector3(2, 2, 8));
+			Add<EsquiveIAD>(Box("EsquiveIAD", car, new Vector3(0, 0, 8), new Vector3(2, 2, 10)));
+			Add<EsquiveIACD>(Box("EsquiveIACD", car, new Vector3(2.5f, 0, 0), new Vector3(2, 2, 8)));
+			Add<EsquiveIACG>(Box("EsquiveIACG", car, new Vector3(-2.5f, 0, 0), new Vector3(2, 2, 8)));
 			return car;
-		}
-
-		static void Detector<T>(GameObject car, Vector3 center, Vector3 size) where T : Component {
-			GameObject d = Obj(typeof(T).Name, car);
-			Add<BoxCollider>(d, b => { b.isTrigger = true; b.center = center; b.size = size; });
-			Add<T>(d);
 		}
 
 		// ---- "Menu"

@@ -43,9 +43,7 @@ namespace Example {
 		}
 
 		static GameObject Detector(string name, GameObject car, float x) {
-			GameObject d = Obj(name, car);
-			d.transform.localPosition = new Vector3(x, 0, 0);
-			Add<BoxCollider>(d, c => { c.size = new Vector3(1.4f, 1.4f, 4); c.isTrigger = true; });
+			GameObject d = Box(name, car, car.transform.position + new Vector3(x, 0, 0), new Vector3(1.4f, 1.4f, 4));
 			Add<Rigidbody>(d, r => { r.isKinematic = true; r.useGravity = false; });
 			return d;
 		}

@@ -34,6 +34,15 @@ namespace Example {
 			return Add<UILabel>(Obj(name, parent), l => l.text = text);
 		}
 
+		/// <summary>AdMob's start (InitAdMob) with its five banner ids; a later start counts as an interstitial attempt.</summary>
+		public static void AdMobStart() {
+			Add<InitAdMob>(Obj("AdMob"), a => {
+				a.multipleBanners = true;
+				a.idBannerGarage = "YOUR_ADMOB_BANNER_ID_GARAGE"; a.idBannerMissions = "YOUR_ADMOB_BANNER_ID_MISSIONS";
+				a.idBannerSens = "YOUR_ADMOB_BANNER_ID_SENS"; a.idBannerEndTop = "YOUR_ADMOB_BANNER_ID_ENDTOP"; a.idBannerEndBot = "YOUR_ADMOB_BANNER_ID_ENDBOT";
+			});
+		}
+
 		/// <summary>An NGUI button: a collider that takes the clicks, a sprite and UIButton.</summary>
 		public static GameObject Button(string name, GameObject parent, string sprite = null, bool active = true) {
 			GameObject go = Obj(name, parent, null, active);

@@ -141,7 +141,7 @@ public class GameManager : MonoBehaviour {
 	/// maxCollisions ends the run.
 	/// </summary>
 	public void obstacleCollisionColi(CollidableObject obstacle, Vector3 position) {
-		if(!gameActive || gamePaused || gameEnded) {
+		if(!gameActive) {
 			return;
 		}
 		dataManager.obstacleCollision();

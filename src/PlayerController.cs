@@ -54,9 +54,6 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	public void Start() {
-		if(gameObject.tag == "Player") {
-			instance = this;
-		}
 		if(instance != this) {
 			return;
 		}
