@@ -96,18 +96,19 @@ namespace UnityEngine {
 			}
 			List<Collider> cs = Colliders();
 			Bounds[] b = new Bounds[cs.Count];
-			for (int i = 0; i < cs.Count; i++) b[i] = cs[i].WorldBounds();
+			Rigidbody[] rb = new Rigidbody[cs.Count];
+			for (int i = 0; i < cs.Count; i++) { b[i] = cs[i].WorldBounds(); rb[i] = cs[i].attachedRigidbody; }
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++) {
-					Rigidbody ri = cs[i].attachedRigidbody, rj = cs[j].attachedRigidbody;
-					if ((ri == null && rj == null) || ri == rj || !b[i].Intersects(b[j])) continue;
+					if ((rb[i] == null && rb[j] == null) || rb[i] == rb[j] || !b[i].Intersects(b[j])) continue;
 					Tuple<Collider, Collider> pair = Tuple.Create(cs[i], cs[j]);
 					now.Add(pair);
 					if (!touching.Contains(pair)) Tell(pair, "OnTriggerEnter");
 				}
+			HashSet<Collider> live = new HashSet<Collider>(cs);
 			foreach (Tuple<Collider, Collider> pair in touching)
-				if (!now.Contains(pair) && pair.Item1 != null && pair.Item2 != null && cs.Contains(pair.Item1) && cs.Contains(pair.Item2)) Tell(pair, "OnTriggerExit");
+				if (!now.Contains(pair) && live.Contains(pair.Item1) && live.Contains(pair.Item2)) Tell(pair, "OnTriggerExit");
 			touching.Clear();
 			touching.UnionWith(now);
 		}
