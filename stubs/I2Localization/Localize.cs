@@ -1,5 +1,5 @@
 // Stand-in for I2 Localization's Localize component: while enabled, the UILabel on its object
-// shows its term's text in the current language (the term itself when it has no text).
+// shows its term (the terms' texts are not in this project).
 using UnityEngine;
 
 namespace I2.Loc {
@@ -7,9 +7,6 @@ namespace I2.Loc {
 	public class Localize : MonoBehaviour {
 
 		string mTerm;
-		// What the label was last given, so that a change of term or language is shown.
-		string mShownTerm;
-		string mShownLanguage;
 
 		public string Term {
 			get { return mTerm; }
@@ -23,17 +20,10 @@ namespace I2.Loc {
 			Apply();
 		}
 
-		void Update() {
-			if (mShownTerm != mTerm || mShownLanguage != LocalizationManager.CurrentLanguage) Apply();
-		}
-
 		void Apply() {
-			mShownTerm = mTerm;
-			mShownLanguage = LocalizationManager.CurrentLanguage;
 			if (string.IsNullOrEmpty(mTerm)) return;
 			UILabel label = GetComponent<UILabel>();
-			if (label == null) return;
-			label.text = LocalizationManager.GetTranslation(mTerm) ?? mTerm;
+			if (label != null) label.text = mTerm;
 		}
 	}
 }
