@@ -1,17 +1,9 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
 namespace Game.Tests {
 	public class MenuTests {
-		// The plug-ins keep static state for the whole program; each test starts them as a fresh program would.
-		static void FreshServices() {
-			AdMob.isInit = false;
-			typeof(AdMob).GetField("frequenceCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
-			typeof(ShopManager).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		}
-
 		// What the garage's ValidateSelection leaves for the menu: the chosen car (tag savePlayerCar) and JOUER.
 		static Car CarryCar(Play p) {
 			GameObject go = new GameObject("savePlayerCar") { tag = "savePlayerCar" };
@@ -27,7 +19,7 @@ namespace Game.Tests {
 			return car;
 		}
 
-		static Play Menu(params (string, object)[] prefs) { FreshServices(); return new Play("Menu", prefs); }
+		static Play Menu(params (string, object)[] prefs) { return new Play("Menu", prefs); }
 		static int Money() { return EncryptedPlayerPrefs.GetInt("Sticker"); }
 
 		[Fact]

@@ -1,6 +1,7 @@
 // Drives the example host as a player would, on a fresh save, and keeps what the run prints.
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -14,6 +15,10 @@ namespace Game.Tests {
 		/// <summary>Opens the scene on empty saves, with the given saves set first.</summary>
 		public Play(string scene, params (string key, object value)[] prefs) {
 			Engine.Output = Out.Add;
+			// the game's own static state, as a new program starts it
+			AdMob.isInit = false;
+			typeof(AdMob).GetField("frequenceCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+			typeof(ShopManager).GetField("_isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 			string file = Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N") + ".prefs");
 			PlayerPrefs.UseFile(file);
 			foreach (var p in prefs) {
