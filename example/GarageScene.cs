@@ -67,6 +67,9 @@ namespace Example {
 				cars[i] = Add<Car>(go, c => {
 					c.nameItem = s.Item1; c.priceItem = s.Item2; c.jaugeSound = s.Item3;
 					c.meshRenderer = body; c.meshRendererRoue = roues;
+					// the maps' reflections: blank placeholders
+					c.cubemapParis = new Cubemap(); c.cubemapForet = new Cubemap(); c.cubemapTunnel = new Cubemap();
+					c.cubemapPeriphSud = new Cubemap(); c.cubemapPeriphNord = new Cubemap();
 					c.turnTable = turnTable; c.Decals = carDecals; c.touchPoint = touch; c.rotateCar = rotate;
 					c.lvlFirstAcceleration = s.Item4;
 					c.lvlSecAcceleration = System.Array.ConvertAll(s.Item4, a => a / 2);
@@ -133,9 +136,8 @@ namespace Example {
 			Add<ClosePopup>(close, c => { c.message = messageBuy; c.relativePopUp = popup; });
 			UILabel messageValidate = Label("MessageValidate", selection, "Continue ?");
 			CloseValidatePopup closeValidate = Add<CloseValidatePopup>(Button("CloseValidatePopup", selection), c => c.relativePopUp = popup);
-			ValidateSelection validate = Add<ValidateSelection>(validateCar, v => {
-				v.jouer = jouer; v.nameHomeLevel = "Menu"; v.message = messageValidate; v.relativePopUp = popup;
-				v.carManager = carManager; v.itemManager = carManager;
+			ValidateSelection validate = Add<ValidateSelection>(Button("ValidateSelection", selection), v => {
+				v.jouer = jouer; v.nameHomeLevel = "Menu"; v.message = messageValidate; v.relativePopUp = popup; v.carManager = carManager;
 			});
 			popup.carSystem = carSystem; popup.modifSystem = modif; popup.achat = achat; popup.achatBuyButton = buy;
 			popup.labelBuyBackButton = labelBack; popup.selection = selection; popup.selectValidateButton = validate;
@@ -145,9 +147,10 @@ namespace Example {
 			BackToGlobal Back(string name, GameObject panel) {
 				return Add<BackToGlobal>(Button(name, panel), b => { b.buttonValidation = validate; b.upgradeManager = upgrades; b.modifSystem = modif; b.stickerManager = stickers; b.statsCar = statsCar; });
 			}
-			void Validate(string name, GameObject panel, ItemManager manager) {
-				Add<OpenValidatePopUp>(Button(name, panel), o => { o.popUp = popup; o.itemManager = manager; });
+			void Validate(GameObject button, ItemManager manager) {
+				Add<OpenValidatePopUp>(button, o => { o.popUp = popup; o.itemManager = manager; });
 			}
+			Validate(validateCar, carManager);
 
 			// ---- upgrades: four stats, their next price, the stats and the next level's ghosts
 			StatsManager statsUpgrades = Add<StatsManager>(Obj("StatsUpgrades", panelUpgrades), st => {
@@ -188,7 +191,7 @@ namespace Example {
 			Add<NextWheels>(Button("NextWheels", panelWheels), n => n.wheelsManager = wheels);
 			Add<PreviousWheels>(Button("PreviousWheels", panelWheels), p => p.wheelsManager = wheels);
 			Add<OpenBuyPopup>(Button("BuyWheel", panelWheels), o => { o.buyType = BuyType.Wheel; o.popUp = popup; o.itemManager = wheels; });
-			Validate("ValidateWheel", panelWheels, wheels);
+			Validate(Button("ValidateWheel", panelWheels), wheels);
 			Back("BackFromWheels", panelWheels);
 
 			// ---- paint: four colours and the colour picker
@@ -209,7 +212,7 @@ namespace Example {
 			UITexture pickerTexture = Add<UITexture>(picker, t => t.mainTexture = new Texture2D(100, 100));
 			// Placed at the centre of the screen: offsets from the screen's pixels to the texture's.
 			Add<ColorPickNGUI>(picker, c => { c.uiTexture = pickerTexture; c.paramX = -590; c.paramY = -310; });
-			Validate("ValidatePaint", panelColors, colors);
+			Validate(Button("ValidatePaint", panelColors), colors);
 			Back("BackFromPaint", panelColors);
 
 			// ---- stickers: the areas, then the stickers for the chosen area
@@ -225,7 +228,7 @@ namespace Example {
 			for (int i = 0; i < 4; i++) stickerList[i] = Add<Sticker>(Button("Sticker" + i, panelStickers), s => s.stickerManager = stickers);
 			stickers.listItem = stickerList; stickers.panelEmplacements = panelPlaces; stickers.panelStickers = panelStickers;
 			Add<StickerCleaner>(Button("CleanSticker", panelStickers), c => c.stickerManager = stickers);
-			Validate("ValidateStickers", panelSticker, stickers);
+			Validate(Button("ValidateStickers", panelSticker), stickers);
 			Back("BackFromStickers", panelSticker);
 
 			// ---- the managers' links

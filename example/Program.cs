@@ -52,9 +52,9 @@ namespace Example {
 		public static void Do(string line) {
 			string[] w = line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0 || w[0].StartsWith("#")) return;
-			string scene = Application.loadedLevelName;
+			int loads = Engine.LevelsLoaded;
 			switch (w[0]) {
-			case "load": Engine.LoadScene(w[1]); Engine.Frame(); break;
+			case "load": Engine.LoadScene(w[1]); break;
 			case "click": Click(Named(w[1])); break;
 			case "hold": Hold(Named(w[1]), w.Length > 2 ? int.Parse(w[2]) : 1); break;
 			case "tilt": Input.Tilt(Num(w[1])); break;
@@ -74,15 +74,19 @@ namespace Example {
 			case "quit": Engine.QuitRequested = true; break;
 			default: throw new ArgumentException("unknown command " + w[0]);
 			}
-			if (Application.loadedLevelName != scene) Say("scene " + Application.loadedLevelName);
+			if (Engine.LevelsLoaded == loads) return;
+			// a player taps the new scene only once it has started
+			while (Engine.LevelsLoaded != loads) { loads = Engine.LevelsLoaded; Engine.Frame(); }
+			Say("scene " + Application.loadedLevelName);
 		}
 
-		/// <summary>NGUI's click: OnClick to the object, where its collider, if it has one, is enabled.</summary>
+		/// <summary>NGUI's click: OnClick to the object, where its collider, if it has one, is enabled; the
+		/// player's next tap comes two frames later at the earliest.</summary>
 		public static void Click(GameObject go) {
 			Collider c = go.GetComponent<Collider>();
 			if (c != null && !c.enabled) { Say(go.name + " does not take clicks"); return; }
 			go.SendMessage("OnClick");
-			Engine.Frame();
+			Engine.Frames(2);
 		}
 
 		/// <summary>The button kept pressed for n frames, then let go.</summary>
@@ -108,6 +112,13 @@ namespace Example {
 			case "facebook": SPFacebook.instance.FinishLogin(text == "yes"); break;
 			case "fbdialog": FB.FinishDialog(text); break;
 			case "message": GoogleCloudMessageService.instance.ReceiveMessage(text); break;
+			case "store": AndroidInAppPurchaseManager.instance.FinishSetup(text == "yes"); break;
+			case "adcolony":
+				if (text == "ready") AdColony.FinishLoading(AdColonyManager.idZone1);
+				else AdColony.FinishVideo(text == "finished");
+				break;
+			case "unityads": UnityEngine.Advertisements.Advertisement.FinishLoading(); break;
+			case "admob": AndroidAdMobController.instance.FinishInterstitialLoad(); break;
 			default: throw new ArgumentException("unknown service " + service);
 			}
 		}

@@ -139,20 +139,17 @@ namespace Game.Tests {
 		[Fact]
 		public void Job11_AnOwnedCarIsChosenAndCarriedHome() {
 			Play p = Garage(("Coupe", 1));
+			p.Do("click MenuWheels", "click Wheel1", "click ValidateWheel", "click CloseValidatePopup", "click BackFromWheels");
 			p.Do("click NextCar", "click NextCar", "click ValidateCar");
-			Assert.Equal("You have to buy\nthis car first !", Text("MessageValidate"));
-			Assert.False(Shown("ValidateCar"));
-			p.Do("click PreviousCar", "click MenuUpgrades", "click BackFromUpgrades");
-			Assert.True(Shown("ValidateCar"));
-			Assert.True(Shown("PanelGlobal"));
-
-			p.Do("click ValidateCar", "frames 1");
+			Assert.Equal("You have to buy\nthis item first !", Text("MessageValidate"));
+			Assert.False(Shown("ValidateSelection"));
+			p.Do("click CloseValidatePopup", "click PreviousCar", "click ValidateCar", "click ValidateSelection");
 			Assert.True(p.Said("scene Menu"));
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedCar"));
 			GameObject car = GameObject.FindWithTag("savePlayerCar");
 			Assert.Equal("Coupe", car.GetComponent<Car>().nameItem);
 			Assert.Null(car.transform.Find("turnTable"));
-			Assert.NotNull(GameObject.Find("JOUER(Clone)"));
+			Assert.True(Play.Get("PanelSelectMode").activeSelf); // JOUER, carried beside the car, opened the mode choice
 		}
 
 		[Fact]

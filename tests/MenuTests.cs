@@ -1,23 +1,13 @@
 using UnityEngine;
-using UnityEngine.Advertisements;
 using Xunit;
 
 namespace Game.Tests {
 	public class MenuTests {
-		// What the garage's ValidateSelection leaves for the menu: the chosen car (tag savePlayerCar) and JOUER.
-		static Car CarryCar(Play p) {
-			GameObject go = new GameObject("savePlayerCar") { tag = "savePlayerCar" };
-			Car car = go.AddComponent<Car>();
-			car.enabled = false;
-			car.meshRenderer = go.AddComponent<MeshRenderer>();
-			car.meshRenderer.material = new Material("body");
-			car.cubemapParis = new Cubemap();
-			car.cubemapForet = new Cubemap();
-			UnityEngine.Object.DontDestroyOnLoad(go);
-			UnityEngine.Object.DontDestroyOnLoad(new GameObject("JOUER(Clone)"));
-			p.Do("load Menu");
-			return car;
+		// The menu entered from the garage, its first car chosen: ValidateSelection carries the car (tag savePlayerCar) and JOUER.
+		static Play FromGarage(params (string, object)[] prefs) {
+			return new Play("Garage", prefs).Do("click ValidateCar", "click ValidateSelection");
 		}
+		static Car Carried() { return GameObject.FindWithTag("savePlayerCar").GetComponent<Car>(); }
 
 		static Play Menu(params (string, object)[] prefs) { return new Play("Menu", prefs); }
 		static int Money() { return EncryptedPlayerPrefs.GetInt("Sticker"); }
@@ -40,11 +30,11 @@ namespace Game.Tests {
 
 		[Fact]
 		public void FreeRunKeepsTheCarOnTheMap() {
-			Play p = Menu();
-			Car car = CarryCar(p);
+			Play p = FromGarage();
+			Car car = Carried();
 			Assert.True(Play.Get("PanelSelectMode").activeSelf);
 			Assert.Null(Play.Get("JOUER(Clone)"));
-			p.Do("click BackMode", "click Play", "click Infini", "frames 1", "click bouton_Paris");
+			p.Do("click BackMode", "click Play", "click Infini", "click bouton_Paris");
 			Assert.True(p.Said("scene Game_SceneParis"));
 			Assert.Same(car.cubemapParis, car.meshRenderer.materials[0].GetTexture("_Cubemap"));
 			Assert.Equal("Paris", PlayerPrefs.GetString("CarteSelect"));
@@ -88,7 +78,7 @@ namespace Game.Tests {
 		public void BuyCoinsUnpaid() {
 			Play p = Menu().Do("click Shop", "click BuyCoins1");
 			Assert.True(p.Said("Store not initialized"));
-			AndroidInAppPurchaseManager.instance.FinishSetup(true);
+			p.Do("answer store yes");
 			p.Do("click BuyCoins1");
 			Assert.True(p.Said("purchase of coins_10000 asked, not paid"));
 			Assert.Equal(0, Money());
@@ -97,13 +87,13 @@ namespace Game.Tests {
 		[Fact]
 		public void VideoRewards() {
 			Play p = Menu().Do("click Shop", "click GoToFreeCash");
-			AdColony.FinishLoading(AdColonyManager.idZone1);
+			p.Do("answer adcolony ready");
 			p.Do("click WatchVideo");
-			AdColony.FinishVideo(true);
+			p.Do("answer adcolony finished");
 			Assert.True(p.Said("500 $ earned"));
 			p.Do("click UnityAds");
 			Assert.True(p.Said("Wait loading video"));
-			Advertisement.FinishLoading();
+			p.Do("answer unityads ready");
 			p.Do("click UnityAds");
 			Assert.Equal(1250, Money());
 			Assert.Equal("1250", Play.Get<UILabel>("LabelMoney").text);
@@ -111,10 +101,9 @@ namespace Game.Tests {
 
 		[Fact]
 		public void AdMobBannersPerScreen() {
-			Play p = Menu();
+			Play p = FromGarage();
 			Assert.True(p.Said("banner 5 created"));
 			Assert.Equal("YOUR_ADMOB_BANNER_ID_ENDBOT", AndroidAdMobController.instance.banners[4].unitId);
-			CarryCar(p);
 			p.Do("click Infini", "click BackCarte");
 			Assert.True(AndroidAdMobController.instance.banners.TrueForAll(b => !b.IsVisible));
 			p.Do("click BackMode", "click Garage");
@@ -125,9 +114,9 @@ namespace Game.Tests {
 
 		[Fact]
 		public void MapLocks() {
-			Play p = Menu(("Carte4", 1), ("Carte2", 2), ("Carte6", 1));
-			Car car = CarryCar(p);
-			p.Do("click Infini", "frames 2");
+			Play p = FromGarage(("Carte4", 1), ("Carte2", 2), ("Carte6", 1));
+			Car car = Carried();
+			p.Do("click Infini");
 			foreach (string locked in new[] { "bouton_A4", "bouton_PeriphSud", "bouton_PeriphNord", "bouton_A12-A13", "bouton_A14" }) {
 				Assert.False(Play.Get<BoxCollider>(locked).enabled);
 				Assert.Equal(locked + "_locked", Play.Get<UISprite>(locked).spriteName);
@@ -143,7 +132,7 @@ namespace Game.Tests {
 		[Fact]
 		public void PurchasePaidOnceIsAddedOnceAndSaved() {
 			Play p = Menu().Do("click Shop");
-			AndroidInAppPurchaseManager.instance.FinishSetup(true);
+			p.Do("answer store yes");
 			GooglePlayConnection.instance.connect();
 			GooglePlayConnection.instance.FinishConnect(true);
 			AndroidInAppPurchaseManager.instance.payNextPurchase = true;
@@ -156,13 +145,13 @@ namespace Game.Tests {
 		[Fact]
 		public void EachRewardIsPaidOnce() {
 			Play p = Menu().Do("click Shop", "click GoToFreeCash", "click WatchVideo");
-			AdColony.FinishVideo(true);
-			Advertisement.FinishLoading();
+			p.Do("answer adcolony finished");
+			p.Do("answer unityads ready");
 			p.Do("click UnityAds", "click UnityAds");
-			AdColony.FinishLoading(AdColonyManager.idZone1);
+			p.Do("answer adcolony ready");
 			p.Do("click WatchVideo");
-			AdColony.FinishVideo(true);
-			AdColony.FinishVideo(true);
+			p.Do("answer adcolony finished");
+			p.Do("answer adcolony finished");
 			Assert.Equal(1250, Money());
 		}
 
@@ -172,7 +161,7 @@ namespace Game.Tests {
 			Assert.False(p.Said("interstitial asked"));
 			p.Do("load Menu");
 			Assert.True(p.Said("interstitial asked"));
-			AndroidAdMobController.instance.FinishInterstitialLoad();
+			p.Do("answer admob loaded");
 			Assert.Equal(1, AndroidAdMobController.instance.interstitialsShown);
 			p.Do("load Menu", "load Menu");
 			Assert.False(AndroidAdMobController.instance.interstitialLoading);

@@ -23,6 +23,8 @@ namespace UnityEngine {
 		/// <summary>Where the run's messages go: Debug.Log and the services' stand-ins write here.</summary>
 		public static Action<string> Output = Console.WriteLine;
 		public static bool QuitRequested;
+		/// <summary>How many scenes have been loaded (the host waits for a new one to start).</summary>
+		public static int LevelsLoaded;
 
 		internal class InvokeCall { public MonoBehaviour owner; public string method; public float time; }
 
@@ -58,6 +60,7 @@ namespace UnityEngine {
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			invokes.RemoveAll(i => i.owner.destroyed);
 			pendingLevel = null;
+			LevelsLoaded++;
 			Application.loadedLevelName = name;
 			Time.levelStart = Time.time;
 			batch++;
