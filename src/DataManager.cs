@@ -194,6 +194,12 @@ public class DataManager : MonoBehaviour {
 		int mCoin = getMoneyEarned ();
 		int mTotalBonus = getTotalBonus ();
 
+		// the offline scores keep the best of each
+		PlayerPrefs.SetInt ("TopDistance", Mathf.Max (score, PlayerPrefs.GetInt ("TopDistance")));
+		PlayerPrefs.SetInt ("TopTime", Mathf.Max ((int)mTime, PlayerPrefs.GetInt ("TopTime")));
+		PlayerPrefs.SetInt ("TopMoney", Mathf.Max (mCoin, PlayerPrefs.GetInt ("TopMoney")));
+		PlayerPrefs.SetInt ("TopScore", Mathf.Max (totalScore, PlayerPrefs.GetInt ("TopScore")));
+
 		GooglePlaySavingScoring.SaveAndScore (idLeaderboard, score, totalScore, mTime, mCoin, mTotalBonus);
 
 		//******** leaderBorad GooglePlay***********

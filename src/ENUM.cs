@@ -193,5 +193,5 @@ public enum NameUpgrade {Acceleration, Bracking, Direction, Speed};
 public enum StickerEmplacement {Capot, PorteDroite, Coffre, PorteGauche, Toit};
 public enum ValChangeNGUI {GoToFreeCash, GoToGarage, GoToShop, GoToShoptoFree};
 public enum GUIState {InGame, EndGame, Pause, Win, Combo, VoieOppo, maxVit};
-// Wall: the road edge (OutOfBound); Collision: the last hit allowed (GameManager)
-public enum GameOverType {Wall, Collision};
+// Wall: the road edge (OutOfBound); Collision: the last hit allowed (GameManager); Quit: End game (pause panel)
+public enum GameOverType {Wall, Collision, Quit};

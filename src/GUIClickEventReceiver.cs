@@ -78,7 +78,7 @@ public class GUIClickEventReceiver : MonoBehaviour {
 			GameManager.instance.startGame();
 			break;
 		case ClickType.EndGame:
-			GUIManager.instance.showGUI(GUIState.EndGame);
+			GameManager.instance.gameOver(GameOverType.Quit, false);
 			break;
 		case ClickType.Restart:
 			AdMob.HideAll();

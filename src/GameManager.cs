@@ -171,8 +171,9 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Ends the run lost (type: the road edge or the last hit). The mission is checked once more
-	/// first, so a goal met on this frame still wins. crash: the car dies with its crash sound.
+	/// Ends the run lost (type: the road edge, the last hit or the player's End game). The mission is
+	/// checked once more first, so a goal met on this frame still wins. crash: the car dies with its
+	/// crash sound.
 	/// </summary>
 	public void gameOver(GameOverType type, bool crash) {
 		if(!gameStarted || gameEnded) {
@@ -208,9 +209,10 @@ public class GameManager : MonoBehaviour {
 		guiManager.showGUI(GUIState.Win);
 	}
 
-	// no more countdown, pedals, bonuses or traffic; the player's car stops
+	// no more countdown, pedals, bonuses or traffic; the player's car stops; the pause panel closes
 	void endRun() {
 		gameEnded = true;
+		InfiniteRunnerStarterPackUtility.ActiveRecursively(guiManager.pausePanel.transform, false);
 		StopAllCoroutines();
 		gameActive = false;
 		lockOnDecompte = true;

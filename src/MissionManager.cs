@@ -82,9 +82,9 @@ public class MissionManager : MonoBehaviour {
 		activeMissions[0] = (MissionType)PlayerPrefs.GetInt ("SelectedMission");
 		activeCart = PlayerPrefs.GetString ("CarteSelect");
 
-		// numMiss is read here before the first check has set it. Its value therefore comes from
-		// the inspector or from an earlier scene state. 10 and 20 pick the two special difficulty
-		// values; any other value gives 7.5.
+		// The first check sets numMiss from the chosen map and mission. 10 and 20 pick the two
+		// special difficulty values; any other value gives 7.5.
+		checkForCompletedMissions();
 		if (numMiss == 10) {
 			GameObject panelIA = GameObject.FindWithTag ("PanelIaEnnemi");
 			panelIA.GetComponent<MoveIaEnnemi> ().difficultyBoss = 5.5f;

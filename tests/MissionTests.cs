@@ -121,7 +121,7 @@ namespace Game.Tests {
 			Assert.True(rival.position.z <= 0);
 			Assert.Equal(1, PlayerPrefs.GetInt("Mis2_5"));
 			Assert.Equal(6, PlayerPrefs.GetInt("SelectedMission"));
-			p.Do("frames 2", "click nextMission");
+			p.Do("click nextMission");
 			Assert.True(p.Said("scene Garage"));
 		}
 
@@ -144,12 +144,13 @@ namespace Game.Tests {
 		public void WinningAMapsLastMissionOpensTheNextMap() {
 			Play p = Run("bouton_Paris", 10, ("Mis1_9", 1));
 			Assert.NotNull(Play.Get("M10(Clone)"));
+			Assert.Equal(5.5f, Play.Get<MoveIaEnnemi>("PanelIaEnnemi").difficultyBoss); // a map's last rival falls back slower
 			p.Do(MidRoad).Do("hold accel 900");
 			Assert.True(Won());
 			Assert.Equal(1, PlayerPrefs.GetInt("Carte2"));
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
 			Assert.Equal(10, PlayerPrefs.GetInt("PlayerLevel"));
-			p.Do("frames 2", "click nextMission", "load Menu", "click Play", "click Missions");
+			p.Do("click nextMission", "load Menu", "click Play", "click Missions");
 			Assert.True(Play.Get<BoxCollider>("bouton_A4").enabled);
 		}
 	}

@@ -81,7 +81,10 @@ namespace Game.Tests {
 			Assert.Equal(0, PlayerPrefs.GetInt("ActiveCam"));
 			Assert.True(Play.Get<CameraStatick>("Main Camera").enabled);
 			p.Do("click Pause", "click EndGame");
-			Assert.True(Play.Get("PanelEndGame").activeSelf);
+			Assert.True(p.Said("Game over: Quit"));
+			Assert.True(Play.Get("PanelEndGame").activeSelf && !Play.Get("PanelPause").activeSelf);
+			Assert.Equal(Data().getMoneyEarned(), EncryptedPlayerPrefs.GetInt("Sticker"));
+			Assert.Single(p.Out, l => l.Contains("LEADERBOARD_DISTANCE_ID"));
 			GameObject car = GameObject.FindWithTag("savePlayerCar");
 			p.Do("click Restart", "frames 1");
 			Assert.Equal(0f, Car().totalMoveDistance);

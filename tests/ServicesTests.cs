@@ -85,14 +85,20 @@ namespace Game.Tests {
 			Assert.Equal("v7", version);
 		}
 
-		// Offline bests: the saved ones, a missing one as 0, in the leaderboard dialog and the score screen.
+		// Offline bests, kept by the runs' saves: a crash far down the road, then a short run paused long and ended from the
+		// pause panel; the leaderboard dialog and the score screen show the best of each.
 		[Fact]
-		public void OfflineScoresShowTheSavedBests() {
-			Play p = new Play("Menu", ("TopDistance", 1200), ("TopTime", 95), ("TopScore", 40)).Do("click Leaderboard");
-			Assert.True(p.Said("Distance : 1200 m\nTime : 95 s\nMoney : 0 $\nScore : 40 pts"));
-			p.Do("load Game_SceneParis", "frames 1");
+		public void OfflineScoresShowTheBestOfEachRun() {
+			Play p = new Play("Game_SceneParis", ("choixSens", 2), ("CarteSelect", "Paris")).Do("frames 160", "hold accel 300");
+			DataManager d = DataManager.instance;
+			string best = "Distance : " + d.getScore() + " m\nTime : {0} s\nMoney : " + d.getMoneyEarned() + " $\nScore : " + d.getTotalScore() + " pts";
+			p.Do("click Restart", "frames 160", "hold accel 10", "click Pause", "frames 1500", "click EndGame");
+			string time = Play.Get<UILabel>("endGameTime").text.Split(' ')[0];
+			p.Do("click Menu", "click Leaderboard");
+			Assert.True(p.Said(string.Format(best, time)));
+			p.Do("load Game_SceneParis");
 			Assert.Equal("Offline", Play.Get<UILabel>("ScoreConnection").text);
-			Assert.Equal("95 s", Play.Get<UILabel>("ScoreTime").text);
+			Assert.Equal(time + " s", Play.Get<UILabel>("ScoreTime").text);
 		}
 
 		// Refused sign-ins leave the buttons as they were; a cancelled invite; a message with this version.
