@@ -34,9 +34,7 @@ namespace Example {
 			AdColony.Reset(); UnityEngine.Advertisements.Advertisement.Reset(); FB.Reset(); GooglePlayGames.PlayGamesPlatform.Reset();
 			PlayerPrefs.UseFile(prefsFile);
 			Scenes.Register();
-			Engine.LoadScene(scene);
-			Engine.Frame();
-			Engine.Output("scene " + Application.loadedLevelName);
+			Do("load " + scene);
 		}
 
 		static void Say(string s) { Engine.Output(s); }
