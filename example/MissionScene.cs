@@ -27,11 +27,15 @@ namespace Example {
 		static GameObject MissionsMenu(GameObject ui) {
 			GameObject panel = Obj("MissionsNGUI", ui, null, false);
 			Add<ChangeLabelMissi>(panel);
+			// an open mission's button shows the loading panel while its game loads
+			GameObject loading = Obj("PanelLoading", ui, null, false);
+			Label("LabelLoading", loading, "Loading...");
 			for (int i = 1; i <= 10; i++) {
 				int n = i;
-				GameObject m = Button("Mission" + n, panel);
+				// the ten buttons share the atlas' sprites
+				GameObject m = Button("Mission" + n, panel, "Mission");
 				m.GetComponent<UIButton>().disabledSprite = "MissionLock";
-				Add<ActiveOrLockM>(m, a => a.uiTarget = m.GetComponent<UISprite>());
+				Add<ActiveOrLockM>(m, a => { a.uiTarget = m.GetComponent<UISprite>(); a.target = loading; });
 				Add<MissionClickReceiver>(m, r => r.missionType = (MissionType)n);
 				GameObject number = Label("Mis" + n, m).gameObject;
 				Add<Localize>(number, l => l.Term = "Miss" + n);

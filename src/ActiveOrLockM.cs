@@ -17,7 +17,7 @@ public class ActiveOrLockM : MonoBehaviour
 		// A click acts only when the first child sprite found still carries the button's normal
 		// sprite name, so a locked button ignores clicks even if its collider is enabled. Without
 		// a target nothing happens.
-		if (target != null)if (transform.GetComponentInChildren<UISprite>().name == normalSprit) 
+		if (target != null)if (transform.GetComponentInChildren<UISprite>().spriteName == normalSprit) 
 		{
 			// Sets the target active or inactive according to state; the default of true opens the
 			// panel, and false would make the button close it instead.

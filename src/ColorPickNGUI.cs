@@ -44,6 +44,9 @@ public class ColorPickNGUI : MonoBehaviour {
         matCar = meshCar.materials[1];
         matCar.SetColor("_BaseColor", pickedColor);
         matCar.name = "newLambert";
-        car.getMeshRenderer().materials[0] = matCar;
+        // materials gives a copy of the array: slot 0 is set on it, then the array is assigned back.
+        Material[] materials = meshCar.materials;
+        materials[0] = matCar;
+        meshCar.materials = materials;
     }
 }

@@ -154,7 +154,6 @@ public class GUIClickEventReceiver : MonoBehaviour {
 			
 			break;
 		case ClickType.Option:
-			((PlayGamesPlatform)Social.Active).SignOut(); 
 			nguiManager.activateOption();
 
 			break;

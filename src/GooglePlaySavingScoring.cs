@@ -300,6 +300,7 @@ public static class GooglePlaySavingScoring {
 
 	private static void postScoreToLeaderboard() {
 		// A single result handler serves all four submissions below.
+		GooglePlayManager.instance.removeEventListener ("score_submited", OnScoreSubmited);
 		GooglePlayManager.instance.addEventListener ("score_submited", OnScoreSubmited);
 		GooglePlayManager.instance.submitScoreById (idDistanceLeaderboard, distance);
 		GooglePlayManager.instance.submitScoreById (idHighscoreLeaderboard, score);
@@ -318,6 +319,11 @@ public static class GooglePlaySavingScoring {
 
 
 	private static void UpdateState () {
+		// Each run adds the listeners again: those of an earlier run are removed first.
+		GoogleCloudManager.instance.removeEventListener ("state_updated", OnStateUpdated);
+		GoogleCloudManager.instance.removeEventListener ("state_loaded", OnStateUpdated);
+		GoogleCloudManager.instance.removeEventListener ("state_resolved", OnStateUpdated);
+		GoogleCloudManager.instance.removeEventListener ("state_conflict", OnStateConflict);
 		GoogleCloudManager.instance.addEventListener ("state_updated", OnStateUpdated);
 		// Loaded and resolved events share the update handler.
 		GoogleCloudManager.instance.addEventListener ("state_loaded", OnStateUpdated);

@@ -17,7 +17,7 @@ public class ScoreManager : MonoBehaviour {
 	[HideInInspector] public long score;
 	
 	void Start(){
-		if(GooglePlayConnection.state == GPConnectionState.STATE_DISCONNECTED || GooglePlayConnection.state == GPConnectionState.STATE_UNCONFIGURED){
+		if(GooglePlayConnection.state != GPConnectionState.STATE_CONNECTED){
 			ShowOfflineScores();
 		}
 		else{

@@ -108,6 +108,7 @@ public class Wheel : Item {
 	public void isEquiped()
 	{
 		equipedWheel.SetActive(true);
+		normalWheel.SetActive(false);
 
 		// If the car has no child named "roues", only the equipped marker changes.
 		getWheellrenderer = car.gameObject.transform.FindChild("roues");

@@ -18,7 +18,9 @@ namespace Game.Tests {
 			Assert.True(Play.Get("PopupTitle").activeSelf);
 			p.Do("click ClosePopupTitle", "click Shop");
 			Assert.True(Play.Get("PanelShop").activeSelf && !Play.Get("PanelTitle").activeSelf);
-			p.Do("click BackShop", "click Options", "click Credits", "click BackCredit", "click Tutorial");
+			p.Do("click BackShop", "click Options");
+			Assert.False(p.Said("Play Games: signed out"));
+			p.Do("click Credits", "click BackCredit", "click Tutorial");
 			Assert.True(Play.Get("Panel_Tuto").activeSelf && Play.Get("PanelOptions").activeSelf);
 			p.Do("click BackTuto", "click BackOption", "key Escape");
 			Assert.True(Play.Get("Panel_backAndroid").activeSelf && Play.Get("PanelTitle").activeSelf);

@@ -43,8 +43,12 @@ namespace Game.Tests {
 			Assert.Equal("Paris", PlayerPrefs.GetString("choixCarteForMiss"));
 			Assert.Equal("Paris", PlayerPrefs.GetString("CarteSelect"));
 			Assert.Equal(2, PlayerPrefs.GetInt("choixSens"));
-			p.Do("click Mission2", "click Mission1");
+			p.Do("click Mission2");
 			Assert.True(p.Said("Mission2 does not take clicks"));
+			// an open mission's tap shows the loading panel (its sprite is the button's normal one)
+			Play.Get("Mission1").SendMessage("OnClick");
+			Assert.True(Play.Get("PanelLoading").activeSelf);
+			p.Do("frames 1");
 			Assert.Equal(1, PlayerPrefs.GetInt("SelectedMission"));
 			Assert.True(p.Said("scene Game_SceneParis"));
 		}
