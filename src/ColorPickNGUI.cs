@@ -40,12 +40,12 @@ public class ColorPickNGUI : MonoBehaviour {
         Color pickedColor = colorPicker.GetPixelBilinear((X + paramX) / (float)imageWidth, (Y + paramY) / (float)imageHeight);
         setCar(CarManager.instance.getCarVisible());
         meshCar = car.getMeshRenderer();
-        // The colour is written into material slot 1, which is then assigned to slot 0.
-        matCar = meshCar.materials[1];
+        // The colour is written into material slot 1, which is then assigned to slot 0. materials
+        // gives a copy of the array: slot 0 is set on it, then the array is assigned back.
+        Material[] materials = meshCar.materials;
+        matCar = materials[1];
         matCar.SetColor("_BaseColor", pickedColor);
         matCar.name = "newLambert";
-        // materials gives a copy of the array: slot 0 is set on it, then the array is assigned back.
-        Material[] materials = meshCar.materials;
         materials[0] = matCar;
         meshCar.materials = materials;
     }
