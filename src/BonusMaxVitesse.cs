@@ -27,7 +27,8 @@ public class BonusMaxVitesse : MonoBehaviour
         if (GetPlayer == null)
         {
             GameObject player = GameObject.FindWithTag("Player");
-            GetPlayer = player.GetComponent<PlayerController>();
+            if (player != null)
+                GetPlayer = player.GetComponent<PlayerController>();
         }
         else
         {

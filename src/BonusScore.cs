@@ -96,8 +96,8 @@ public class BonusScore : MonoBehaviour
                 else
                 {
                     alreadygive[1] = other.name;
-                    // A different car scores and empties both slots. The same car empties them
-                    // without scoring.
+                    // A different car scores and becomes the previous one. The same car empties
+                    // both slots without scoring.
                     if (alreadygive[0] != alreadygive[1])
                     {
                         comboInc = dataM.comboInc;
@@ -135,7 +135,7 @@ public class BonusScore : MonoBehaviour
 
                         dataM.bonusContreSens = carTouchContreSens;
 
-                        alreadygive[0] = null;
+                        alreadygive[0] = other.name;
                         alreadygive[1] = null;
                     }
                     else

@@ -22,7 +22,7 @@ public class CalCulRealFPS : MonoBehaviour {
 		timeleft -= Time.deltaTime;
 		// This averages per-frame rates, not frames over elapsed time. At timeScale 0 the reading
 		// is 0.
-		accum += Time.timeScale/Time.deltaTime;
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		// Interval ended - update GUI text and start new interval

@@ -147,7 +147,7 @@ public class GUIManager : MonoBehaviour
 		if(!gameManager.gamePaused)
 		{
 			//Distance
-			if(inGameDistance.text != ""+ (int)(getPlayC.totalMoveDistance) + " m")
+			if(getPlayC != null && inGameDistance.text != ""+ (int)(getPlayC.totalMoveDistance) + " m")
 				inGameDistance.text= ""+ (int)(getPlayC.totalMoveDistance) + " m";
 			//Nb Bonus
 			if(inGameScore.text != ""+ dataManager.getTotalBonus() + " bonus")

@@ -27,7 +27,7 @@ public class GyroController : MonoBehaviour
 
     void Start()
     {
-        rotFix = new Quaternion();
+        rotFix = Quaternion.identity;
 
         // A new camParent is inserted between this object and its old parent, then placed at (0,
         // 2.5, 24). Gyro rotation is then applied locally beneath it.

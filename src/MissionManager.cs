@@ -651,9 +651,7 @@ public class MissionManager : MonoBehaviour {
 			case MissionType.Mission3:
 				numMiss = 33;
 				missionInProgress = 3;
-				// The bonus counter is shown, but nbBonusToDo is not set here, so it keeps its
-				// last value.
-				afficheNbBonus = true;
+				afficheNbBonus = false;
 				currentJob = "M33";
 				if (dataManager.getTotalBonus () >= 1000) {
 					missionComplete (MissionType.Mission3, (int)activeMissions [0]);

@@ -223,7 +223,7 @@ public class MoveCarFirstWAy : CollidableObject
 		{
 			// While paused, the script stops and the rigidbody turns kinematic, so physics cannot
 			// move it.
-			enabled = !paused;
+			enabled = !paused && playerTransform != null;
 			if(thisRigidbody != null)
 				thisRigidbody.isKinematic = paused;
 		}
@@ -233,6 +233,9 @@ public class MoveCarFirstWAy : CollidableObject
 			base.orient(parent, position, rotation);
 			
 			collideWithPlayer = true;
+			// a reused car hears the pause again (collidableDeactivation removed its handler)
+			GameManager.instance.onPauseGame -= gamePaused;
+			GameManager.instance.onPauseGame += gamePaused;
 			
 			// A startMoveSquaredDistance of 0 starts motion immediately. Otherwise it waits for
 			// the proximity check in Update.

@@ -222,7 +222,7 @@ public void setLaunch(bool launch){
 	}
 	
 	private void gamePaused(bool paused){
-		this.enabled = !paused;
+		this.enabled = !paused && playerTransform != null;
 		
 		if(thisRigidbody != null){
 			thisRigidbody.isKinematic = paused;
@@ -234,6 +234,9 @@ public void setLaunch(bool launch){
 		
 		// start immobile or moving according to the player and the state
 		collideWithPlayer = true;
+		// a reused car hears the pause again (collidableDeactivation removed its handler)
+		GameManager.instance.onPauseGame -= gamePaused;
+		GameManager.instance.onPauseGame += gamePaused;
 		// A start distance of zero means the car moves as soon as it is placed.
 		moving = (startMoveSquaredDistance == 0);
 	}

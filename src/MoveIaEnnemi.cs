@@ -122,7 +122,7 @@ public class MoveIaEnnemi : MonoBehaviour {
         }
 
 
-        if (!getGameM.gamePaused && getGameM.gameActive) {
+        if (getGameM != null && !getGameM.gamePaused && getGameM.gameActive) {
             
             if (!starterTrans) {
                 // StopCoroutine is given a new enumerator, so it stops nothing; starting a new
@@ -229,9 +229,9 @@ public class MoveIaEnnemi : MonoBehaviour {
 
 
             for (int i = 0; i < 4; i++) {
-                if (i != 0 && i != 3 && currentPos == lane[i]) {
-                    targetPos[0] = lane[i - 1];
-                    targetPos[1] = lane[i + 1];
+                if (currentPos == lane[i]) {
+                    targetPos[0] = lane[Mathf.Max(i - 1, 0)];
+                    targetPos[1] = lane[Mathf.Min(i + 1, 3)];
                 }
             }
         }

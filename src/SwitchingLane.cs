@@ -76,7 +76,7 @@ public class SwitchingLane : MonoBehaviour {
 			    if(Random.value > .5f)
 				   StartCoroutine(switchLane (posLeftOutcoming, posRightOutcoming));
 
-			    if(!chooseNewGoal && !isWaiting)
+			    if(!chooseNewGoal && !isWaiting && !waitingForChange)
 				   StartCoroutine(waitingFor());
 			   }
 			}

@@ -141,7 +141,8 @@ namespace Game.Tests {
 			Assert.Equal(-4.5f, rival.transform.position.x);
 			truck.transform.position = rival.transform.position + new Vector3(0, 0, 8);
 			p.Do("frames 20");
-			Assert.Equal(1f, rival.transform.position.x);
+			// from the edge lane, back to its neighbour
+			Assert.Equal(-3.5f, rival.transform.position.x);
 		}
 
 		[Fact]

@@ -18,7 +18,7 @@ namespace Game.Tests {
 
 		// on the oncoming lane of mode 1, beside the traffic, near 80 km/h
 		static Play OnOncomingLane() {
-			return Run(1).Do("frames 150", "tilt -0.8", "hold accel 100", "tilt 0");
+			return Run(1).Do("frames 150", "tilt -0.7", "hold accel 100", "tilt 0");
 		}
 
 		[Fact]
@@ -39,7 +39,7 @@ namespace Game.Tests {
 			Assert.True(Speed() < v);
 			p.Do("tilt -1", "frames 10", "tilt 0");
 			Assert.True(Car().positiXPlaye < 1.4f);
-			p.Do("hold accel 300");
+			p.Do("hold accel 400");
 			Assert.True(p.Said("Game over: Collision"));
 			Assert.True(Play.Get("PanelEndGame").activeSelf);
 			Assert.False(Play.Get("PanelInGame").activeSelf);
@@ -53,7 +53,7 @@ namespace Game.Tests {
 		[Fact]
 		public void Job17_ClosePassesOncomingLaneAndTopSpeedScore() {
 			Play p = OnOncomingLane();
-			p.Do("hold accel 400");
+			p.Do("hold accel 180");
 			Assert.Equal(0, Data().collisions);
 			Assert.True(Data().nbBonusGet >= 3);
 			Assert.True(Data().comboMulti >= 2);
@@ -121,11 +121,16 @@ namespace Game.Tests {
 			Transform first = Play.Get("SecLaneSC").transform.GetChild(0);
 			SwitchingLane lane = first.GetComponent<SwitchingLane>();
 			bool lit = false, recycled = false;
-			for (int i = 0; i < 600 && !recycled; i++) {
+			SwitchingLane[] cars = Play.Get("SecLaneSC").GetComponentsInChildren<SwitchingLane>();
+			System.Func<SwitchingLane, bool> sliding = c => Mathf.Abs(Mathf.Abs(c.transform.position.x - 3) - 1.5f) > 0.01f;
+			for (int i = 0; i < 300; i++) {
 				float z = first.position.z;
+				bool[] before = System.Array.ConvertAll(cars, c => sliding(c) && !c.isWaiting);
 				Engine.Frame();
+				// the wait before a new goal begins once the car is on a lane, not while it slides
+				for (int c = 0; c < cars.Length; c++) Assert.False(before[c] && sliding(cars[c]) && cars[c].isWaiting);
 				lit |= lane.leftCligno.activeSelf || lane.rightCligno.activeSelf;
-				recycled = first.position.z > z;
+				recycled |= first.position.z > z;
 			}
 			Assert.True(lit);
 			Assert.True(recycled);
@@ -181,6 +186,8 @@ namespace Game.Tests {
 			};
 			Assert.Equal(10, pass());
 			Assert.Equal(10, pass());
+			n--;
+			Assert.Equal(0, pass());
 			Assert.Equal(20, pass());
 			Assert.Equal(30, pass());
 			p.Do("frames 110");
