@@ -119,28 +119,23 @@ public class Car : Item {
 		if(PlayerPrefs.HasKey(this.nameItem)) {
 			
 			//SET 1st ACCELERATION
-			int tmp = PlayerPrefs.GetInt(this.nameItem + " lvlAcceleration");
+			int level = PlayerPrefs.GetInt(this.nameItem + " lvlAcceleration");
 			// A saved level beyond the array's last index throws here.
-			float tmp2 = lvlFirstAcceleration[tmp];
-			firstAcceleration = tmp2;
+			firstAcceleration = lvlFirstAcceleration[level];
 			
-			tmp2 = lvlSecAcceleration[tmp];
-			secondAcceleration = tmp2;
+			secondAcceleration = lvlSecAcceleration[level];
 			
 			//SET BRACKING
-			tmp = PlayerPrefs.GetInt(this.nameItem + " lvlBracking");
-			tmp2 = lvlBracking[tmp];
-			bracking = tmp2;
+			level = PlayerPrefs.GetInt(this.nameItem + " lvlBracking");
+			bracking = lvlBracking[level];
 			
 			//SET DIRECTION
-			tmp = PlayerPrefs.GetInt(this.nameItem + " lvlDirection");
-			tmp2 = lvlDirection[tmp];
-			direction = tmp2;
+			level = PlayerPrefs.GetInt(this.nameItem + " lvlDirection");
+			direction = lvlDirection[level];
 			
 			//SET SPEED MAX
-			tmp = PlayerPrefs.GetInt(this.nameItem + " lvlSpeed");
-			tmp2 = lvlSpeed[tmp];
-			speedMax = tmp2;
+			level = PlayerPrefs.GetInt(this.nameItem + " lvlSpeed");
+			speedMax = lvlSpeed[level];
 		}else{
 			firstAcceleration = this.lvlFirstAcceleration[0];
 			secondAcceleration = this.lvlSecAcceleration[0];

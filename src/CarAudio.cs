@@ -58,7 +58,7 @@ public class CarAudio : MonoBehaviour {
 		highAccel = SetUpEngineAudioSource(MotBigCrois);
 		skidSource = SetUpEngineAudioSource(skidClip);
 		// The crash sound is a separate instance, silenced until a crash.
-		soundcrash =(GameObject)Instantiate(soncrashGame) as GameObject;
+		soundcrash = Instantiate(soncrashGame) as GameObject;
 		soundcrash.GetComponent<AudioSource>().volume = 0;
 		crashSourceFum = SetUpEngineAudioSource(crashClipFum);
 		getBruit = PlayerPrefs.GetString("bruitage");

@@ -69,7 +69,6 @@ public class CarManager : ItemManager {
 
 	public void setDisplayPrice()
 	{
-		Car tmp = (Car)selectedItem;
 		this.priceCar.text = selectedItem.getPriceItem().ToString();
 		buttonBuyCar.isEnabled = true;
 	}

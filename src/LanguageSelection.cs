@@ -12,7 +12,7 @@ public class LanguageSelection : MonoBehaviour
 
 	void Start ()
 	{
-		mList = GetComponent<UIPopupList>() as UIPopupList;
+		mList = GetComponent<UIPopupList>();
 
 		if (Localization.knownLanguages != null)
 		{

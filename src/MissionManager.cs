@@ -86,13 +86,10 @@ public class MissionManager : MonoBehaviour {
 		// special difficulty values; any other value gives 7.5.
 		checkForCompletedMissions();
 		if (numMiss == 10) {
-			GameObject panelIA = GameObject.FindWithTag ("PanelIaEnnemi");
 			panelIA.GetComponent<MoveIaEnnemi> ().difficultyBoss = 5.5f;
 		} else if (numMiss == 20) {
-			GameObject panelIA = GameObject.FindWithTag ("PanelIaEnnemi");
 			panelIA.GetComponent<MoveIaEnnemi> ().difficultyBoss = 4.5f;
 		} else {
-			GameObject panelIA = GameObject.FindWithTag ("PanelIaEnnemi");
 			panelIA.GetComponent<MoveIaEnnemi> ().difficultyBoss = 7.5f;
 		}
 		nextToMapMenu = false;

@@ -29,7 +29,7 @@ public class ModifSystem : MonoBehaviour {
         panelGlobal.SetActive(true);
         buttonHome.SetActive(true);
         carSystem.reactivate();
-        bool b =  carManager.getCarVisible().isItemUnlocked();
+        carManager.getCarVisible().isItemUnlocked();
     }
     
     public void activateUpgrades()

@@ -186,12 +186,7 @@ public class MoveCarFirstWAy : CollidableObject
 
 			if(other.gameObject.layer == playerLayer && collideWithPlayer)
 			{
-				bool shouldCollide = true;
-				if(shouldCollide)
-				{
-					gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
-					
-				}
+				gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
 			}
 			// On player contact the car is tilted, stopped and pushed to local z 9. It then
 			// ignores the player until reset.

@@ -171,11 +171,7 @@ public void setLaunch(bool launch){
 		// Reports the hit only while collideWithPlayer is set, so one car counts at most once per
 		// placement.
 		if(other.gameObject.layer == playerLayer && collideWithPlayer){
-			bool thowBall = true;
-		
-			if(thowBall){
-				gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
-			}
+			gameManager.obstacleCollisionColi(this, other.ClosestPointOnBounds(transform.position));
 		}
 		
 		

@@ -81,11 +81,10 @@ public class WheelsManager : ItemManager {
 	{
 		// Unlocks selectedWheel, so a wheel must be selected first. The key must match the one
 		// read in Wheel.isItemUnlocked.
-		Wheel selectedWheelToUnlock = selectedWheel;
-		stringToSave = selectedWheelToUnlock.getName();
+		stringToSave = selectedWheel.getName();
 		PlayerPrefs.SetInt(carVisible.getName() + " " + stringToSave, 1);
 		PlayerPrefs.Save();
-		selectedWheelToUnlock.isUnlockWheel();
+		selectedWheel.isUnlockWheel();
 	}
 
 	/// <summary>
