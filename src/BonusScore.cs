@@ -15,12 +15,12 @@ public class BonusScore : MonoBehaviour
     private bool pass;
     private int comboInc = 0;
     private DataManager dataM;
-    private GameObject getD;
+    private GameObject panelGame;
     private float endTime = 0;
     private float timeLeft = 0;
     public int countBonus = 0;
     private float increasecombo;
-    private bool m_ok = false;
+    private bool searchDone = false;
     public int carTouchContreSens = 0;
     public int bonusAffiche = 0;
     public float valPourcent = 2f;
@@ -32,8 +32,8 @@ public class BonusScore : MonoBehaviour
         countBonus = 0;
         carTouchContreSens = 0;
         comboInc = 50;
-        getD = GameObject.FindWithTag("PanelGame");
-        dataM = getD.GetComponent<DataManager>();
+        panelGame = GameObject.FindWithTag("PanelGame");
+        dataM = panelGame.GetComponent<DataManager>();
         pass = true;
         endTime = Time.time + 2f;
         increasecombo = 1f;

@@ -6,12 +6,12 @@ using UnityEngine;
 public class BonusVoieOppo : MonoBehaviour {
 
 	DataManager dataM;
-	GameObject getD; 
+	GameObject panelGame; 
 	GUIManager guiManage;
 
 	bool passeOne;
 
-	PlayerController GetPlayer;
+	PlayerController playerController;
 
 	private float tempDist;
 
@@ -21,9 +21,9 @@ public class BonusVoieOppo : MonoBehaviour {
 	
 	void Start(){
 
-		getD = GameObject.FindWithTag("PanelGame");
-		dataM = getD.GetComponent<DataManager>();		
-		guiManage = getD.GetComponent<GUIManager>();	
+		panelGame = GameObject.FindWithTag("PanelGame");
+		dataM = panelGame.GetComponent<DataManager>();		
+		guiManage = panelGame.GetComponent<GUIManager>();	
 		passeOne = false;
 		choixSen = PlayerPrefs.GetInt("choixSens");
 	}
@@ -32,36 +32,36 @@ public class BonusVoieOppo : MonoBehaviour {
 
 		// PlayerController.instance may not exist yet at Start, so it is fetched here and that
 		// first tick is skipped.
-		if(GetPlayer == null){
+		if(playerController == null){
 			
-			GetPlayer = PlayerController.instance;
+			playerController = PlayerController.instance;
 			
 			return;
 		}
 		// Below a total speed of 100 nothing runs, so the running bonus is neither committed nor
 		// reset.
-		if(GetPlayer.totalSpeed() >= 100){
+		if(playerController.totalSpeed() >= 100){
 	
 			if(choixSen == 1){ // sens normal = 1
 
-				if(GetPlayer.positiXPlaye <= -0.5f && GetPlayer.positiXPlaye > -5.2f){
+				if(playerController.positiXPlaye <= -0.5f && playerController.positiXPlaye > -5.2f){
 					
 					// The player must exceed two thirds of max speed: with maxSpeedCar 180, that
 					// means more than 120.
-					if(GetPlayer.totalSpeed() > GetPlayer.maxSpeedCar / 1.5){
-						if(!GetPlayer.gameOv){
+					if(playerController.totalSpeed() > playerController.maxSpeedCar / 1.5){
+						if(!playerController.gameOv){
 							
 							// tempDist holds the distance at lane entry, and passeOne keeps it
 							// fixed until the player leaves.
 							if(passeOne == false){
 								
-								tempDist = GetPlayer.totalMoveDistance;
+								tempDist = playerController.totalMoveDistance;
 								passeOne = true;
 							}
 							
 							
 							// For example, 30 units driven since entry gives a bonus of 20.
-							dataM.tmpBonusvoieOpo = (GetPlayer.totalMoveDistance - tempDist) / 1.5f;
+							dataM.tmpBonusvoieOpo = (playerController.totalMoveDistance - tempDist) / 1.5f;
 							
 						}
 						
@@ -83,19 +83,19 @@ public class BonusVoieOppo : MonoBehaviour {
 
 			}else if(choixSen == 3){ // sens inverser = 3
 
-				if(GetPlayer.positiXPlaye < 5.2f && GetPlayer.positiXPlaye > -5.2f){
+				if(playerController.positiXPlaye < 5.2f && playerController.positiXPlaye > -5.2f){
 					
-					if(GetPlayer.totalSpeed() > GetPlayer.maxSpeedCar / 1.5){
-						if(!GetPlayer.gameOv){
+					if(playerController.totalSpeed() > playerController.maxSpeedCar / 1.5){
+						if(!playerController.gameOv){
 							
 							if(passeOne == false){
 								
-								tempDist = GetPlayer.totalMoveDistance;
+								tempDist = playerController.totalMoveDistance;
 								passeOne = true;
 							}
 							
 							
-							dataM.tmpBonusvoieOpo = (GetPlayer.totalMoveDistance - tempDist) / 1.5f;
+							dataM.tmpBonusvoieOpo = (playerController.totalMoveDistance - tempDist) / 1.5f;
 							
 						}
 						

@@ -13,13 +13,13 @@ public class BoutonPostToWall : MonoBehaviour {
     private void PostToWall()
     {
         // Reads the "Sticker" balance, the money the game keeps encrypted.
-        string musg = "Je viens d'atteindre " + (EncryptedPlayerPrefs.GetInt("Sticker")) + " dollars! Fais mieux !";
+        string message = "Je viens d'atteindre " + (EncryptedPlayerPrefs.GetInt("Sticker")) + " dollars! Fais mieux !";
 
         FB.Feed(
             string.Empty,
             "http://google.com",
             "Check that score !",
-            musg,
+            message,
             string.Empty,
             "http://www.journaldugeek.com/files/2013/09/05386305-photo-troll-face1.jpg",
             string.Empty,

@@ -28,11 +28,11 @@ public class CameraFollow : MonoBehaviour {
 	private bool shake = false;
 	GameObject getPlay;
 
-	bool m_ok;
+	bool searchDone;
 
 	void Start () {
 
-		m_ok =  false;
+		searchDone =  false;
 
 		instance = this;
 
@@ -44,10 +44,10 @@ public class CameraFollow : MonoBehaviour {
 
 		// This runs once. It binds the target to the Player-tagged object and sets its steering
 		// multiplier to 15.
-		if(!m_ok){
+		if(!searchDone){
 			getPlay = GameObject.FindWithTag("Player");
 			
-			m_ok = true;
+			searchDone = true;
 			
 			target = getPlay.transform;
 

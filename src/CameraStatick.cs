@@ -35,7 +35,7 @@ public class CameraStatick : MonoBehaviour {
 	private bool switc = false;
 	GameObject getPlay;
 	
-	bool m_ok;
+	bool searchDone;
 	
 
 	public void ActiveShake(){

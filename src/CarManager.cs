@@ -129,10 +129,10 @@ public class CarManager : ItemManager {
 		
 		
 		//not moving the wheels
-		GameObject logo = carVisible.gameObject.transform.FindChild("roues").gameObject;
+		GameObject roues = carVisible.gameObject.transform.FindChild("roues").gameObject;
 		// Stops the wheel shader from animating in the garage; every car needs a child called
 		// "roues".
-		logo.GetComponent<MeshRenderer>().materials[0].SetFloat("_Speed",0f);
+		roues.GetComponent<MeshRenderer>().materials[0].SetFloat("_Speed",0f);
 	}
 	
 	
@@ -257,8 +257,8 @@ public class CarManager : ItemManager {
 		statsCar.setStats(carVisible);
 		
 		//not moving the wheels
-		GameObject logo = carVisible.gameObject.transform.FindChild("roues").gameObject;
-		logo.GetComponent<MeshRenderer>().materials[0].SetFloat("_Speed",0f);
+		GameObject roues = carVisible.gameObject.transform.FindChild("roues").gameObject;
+		roues.GetComponent<MeshRenderer>().materials[0].SetFloat("_Speed",0f);
 		
 		//charge chaque index de voitures
 		Car car;

@@ -9,7 +9,7 @@ public class GUIClickEventReceiver : MonoBehaviour {
 	GameObject savePlayerCar;
 
 	public string nameChoixCarte;
-	bool m_ok;
+	bool searchDone;
 
 	public int choixSensCir;
 
@@ -18,7 +18,7 @@ public class GUIClickEventReceiver : MonoBehaviour {
 
 	public void Start() {
 		nguiManager = NGUIManager.instance;
-		m_ok = false;
+		searchDone = false;
 
 	
 		GameObject camera = GameObject.FindWithTag ("MainCamera");
@@ -41,13 +41,13 @@ public class GUIClickEventReceiver : MonoBehaviour {
 
 	public void LateUpdate() {
 		 
-		if(!m_ok)
+		if(!searchDone)
 		{
 			
 			// The search runs only once, so a car tagged after the first LateUpdate is never
 			// picked up.
 			savePlayerCar = GameObject.FindWithTag("savePlayerCar");
-			m_ok = true;
+			searchDone = true;
 		}
 
 	}
@@ -106,9 +106,9 @@ public class GUIClickEventReceiver : MonoBehaviour {
 			DontDestroyOnLoad (playerCar);
 			// The tagged music object is destroyed before the menu loads, so its sound does not
 			// carry into the menu.
-			GameObject mus2 = GameObject.FindWithTag("musiqueSong");
-			if(mus2!=null){
-				Destroy(mus2);
+			GameObject musique = GameObject.FindWithTag("musiqueSong");
+			if(musique!=null){
+				Destroy(musique);
 			}
 			Application.LoadLevel("Menu");
 			
@@ -267,38 +267,38 @@ public class GUIClickEventReceiver : MonoBehaviour {
 			PlayerPrefs.SetInt("MissionOnRoad", 1);
 			
 			//rechercher un tableau de gameObject qui renferme les "carte"
-			GameObject[] inf = GameObject.FindGameObjectsWithTag("choixInfini");
+			GameObject[] cartesMission = GameObject.FindGameObjectsWithTag("choixInfini");
 			
 			//parcourir le tableau
-			for(int i = 0; i<inf.Length; i++){
+			for(int i = 0; i<cartesMission.Length; i++){
 				//approcher la fonction ActiveOrLockBCarte() pour chaque elements du tableau
-				inf[i].GetComponent<ActiveOrLockBCarte>().missEnable = true;
+				cartesMission[i].GetComponent<ActiveOrLockBCarte>().missEnable = true;
 				
 				//appeler la fonction de la classe ActiveOrLockBCarte
-				inf[i].GetComponent<ActiveOrLockBCarte>().FonctionLock();
+				cartesMission[i].GetComponent<ActiveOrLockBCarte>().FonctionLock();
 				
 				//changer le clickType !
-				if(inf[i].name == "bouton_A3")
+				if(cartesMission[i].name == "bouton_A3")
 				{
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_A4"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_A4"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_Paris"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_Paris"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_PeriphNord"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_PeriphNord"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_PeriphSud"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_PeriphSud"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_A12-A13"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_A12-A13"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
-				if(inf[i].name == "bouton_A14"){
-					inf[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
+				if(cartesMission[i].name == "bouton_A14"){
+					cartesMission[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.MissionsGui;
 				}
 
 			}		
@@ -314,78 +314,78 @@ public class GUIClickEventReceiver : MonoBehaviour {
 			PlayerPrefs.SetInt("MissionOnRoad", 0);
 			
 			//rechercher un tableau de gameObject qui renferme les "carte"
-			GameObject[] mis = GameObject.FindGameObjectsWithTag("choixInfini");
+			GameObject[] cartesInfini = GameObject.FindGameObjectsWithTag("choixInfini");
 			
 			//parcourir le tableau
-			for(int i = 0; i<mis.Length; i++){
+			for(int i = 0; i<cartesInfini.Length; i++){
 				//approcher la fonction ActiveOrLockBCarte() pour chaque elements du tableau
-				mis[i].GetComponent<ActiveOrLockBCarte>().missEnable = false;
+				cartesInfini[i].GetComponent<ActiveOrLockBCarte>().missEnable = false;
 				
 				//appeler la fonction de la classe ActiveOrLockBCarte
-				mis[i].GetComponent<ActiveOrLockBCarte>().FonctionLock();
+				cartesInfini[i].GetComponent<ActiveOrLockBCarte>().FonctionLock();
 				
 				//changer le clickType !
-				if(mis[i].name == "bouton_A3")
+				if(cartesInfini[i].name == "bouton_A3")
 				{
 					// A map is unlocked only when its CarteN key is exactly 1; a missing key reads
 					// as 0, which leaves it locked.
 					if(PlayerPrefs.GetInt("Carte4")==1){
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.A3;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.A3;
 					}else{
 						//mettre la valeur None au param clickType sil est verrouillé 
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
 						//mettre le bouton en disabled pour rendre innaccessible et griser le bouton
-						mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
+						cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
 						//enabled bool du boxcollider a false pour le rendre innaccessible
-						mis[i].GetComponent<BoxCollider>().enabled = false;
+						cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 						
 					}
 				}
-				if(mis[i].name == "bouton_A4"){
+				if(cartesInfini[i].name == "bouton_A4"){
 					if(PlayerPrefs.GetInt("Carte2")==1){
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.A4;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.A4;
 					}else{
 						
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
-						mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
-						mis[i].GetComponent<BoxCollider>().enabled = false;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+						cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
+						cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 					}
 				}
-				if(mis[i].name == "bouton_Paris"){
+				if(cartesInfini[i].name == "bouton_Paris"){
 					// Paris is never locked.
-					mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.Paris;
+					cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.Paris;
 					
 				}
-				if(mis[i].name == "bouton_PeriphNord"){
+				if(cartesInfini[i].name == "bouton_PeriphNord"){
 					if(PlayerPrefs.GetInt("Carte5")==1){
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.PeriphN;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.PeriphN;
 					}else{
 						
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
-						mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
-						mis[i].GetComponent<BoxCollider>().enabled = false;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+						cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
+						cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 					}
 				}
-				if(mis[i].name == "bouton_PeriphSud"){
+				if(cartesInfini[i].name == "bouton_PeriphSud"){
 					if(PlayerPrefs.GetInt("Carte3")==1){
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.PeriphS;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.PeriphS;
 					}else{
 						
-						mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
-						mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
-						mis[i].GetComponent<BoxCollider>().enabled = false;
+						cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+						cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
+						cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 					}
 				}
-				if(mis[i].name == "bouton_A12-A13"){
+				if(cartesInfini[i].name == "bouton_A12-A13"){
 					// These two maps are always locked in free-run mode.
-					mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
-					mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
-					mis[i].GetComponent<BoxCollider>().enabled = false;
+					cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+					cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
+					cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 				}
-				if(mis[i].name == "bouton_A14"){
-					mis[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
-					mis[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (mis[i].GetComponent<UIButton>().disabledSprite);
-					mis[i].GetComponent<BoxCollider>().enabled = false;
+				if(cartesInfini[i].name == "bouton_A14"){
+					cartesInfini[i].GetComponent<GUIClickEventReceiver>().clickType = ClickType.None;
+					cartesInfini[i].GetComponent<ActiveOrLockBCarte>().uiTarget.spriteName = (cartesInfini[i].GetComponent<UIButton>().disabledSprite);
+					cartesInfini[i].GetComponent<BoxCollider>().enabled = false;
 				}
 			}				
 			

@@ -34,7 +34,7 @@ public class MoveCarFirstWAy : CollidableObject
 
 		public float speed;
 		int popC;
-		bool m_ok;
+		bool searchDone;
 		
 		GameObject getPlay;
 
@@ -94,10 +94,10 @@ public class MoveCarFirstWAy : CollidableObject
 		{
 			// The player is looked up only once. Until it is found, both speeds stay 0, so 0 < 0
 			// fails and forwardSpeed is 30.
-			if(!m_ok){
+			if(!searchDone){
 				getPlay = GameObject.FindWithTag("Player");
 				
-				m_ok = true;
+				searchDone = true;
 				
 			}
 		}

@@ -71,16 +71,16 @@ GameManager.instance.onPauseGame += gamePaused;
 	}
 GameObject getPlay;
 
-bool m_ok;
+bool searchDone;
 
 /// <summary>
 /// Looks up the player only once, on the first LateUpdate; if no player exists yet, getPlay stays
 /// null and the player speed is never read.
 /// </summary>
 public void LateUpdate(){
-if(!m_ok){
+if(!searchDone){
 		getPlay = GameObject.FindWithTag("Player");
-	m_ok = true;}
+	searchDone = true;}
 
 	
 	}

@@ -32,7 +32,7 @@ public class MoveIaEnnemi : MonoBehaviour {
      bool starterTrans;
      GameObject getGManage;
      GameManager getGameM;
-    bool foun;
+    bool found;
     DataManager getMana;
 
     void Start () {
@@ -94,7 +94,7 @@ public class MoveIaEnnemi : MonoBehaviour {
        getPlayer = GameObject.FindWithTag("Player");
         
         
-        foun = false;
+        found = false;
 		
 		// find left and right target
         for (int i = 0; i < 4; i++) {
@@ -111,11 +111,11 @@ public class MoveIaEnnemi : MonoBehaviour {
     void Update() {
         // Keeps searching for the player until found; the managers are fetched from the PanelGame
         // object once it is.
-        if (!foun) {
+        if (!found) {
             getPlayer = GameObject.FindWithTag("Player");
         }
         if (getPlayer != null) {
-            foun = true;
+            found = true;
              getPlayC = getPlayer.GetComponent<PlayerController>();
             getGameM = getGManage.GetComponent<GameManager>();
             getMana = getGManage.GetComponent <DataManager>();
@@ -244,22 +244,22 @@ public class MoveIaEnnemi : MonoBehaviour {
     public IEnumerator TransiSpeed() {
         
 
-        int rando;
+        int moveType;
 
         if (ennemiIA.transform.position.z > 65f) {
               ennemiIA.transform.Translate(Vector3.back *Time.deltaTime *8f);
 
-            rando = 0;
+            moveType = 0;
         }
         else if (getPlayC.totalSpeed() > 110) {
-            rando = 1;
+            moveType = 1;
         }
         else {
-            rando = 2;
+            moveType = 2;
         }
 
 
-        switch (rando) {
+        switch (moveType) {
             case 0:
 
                 break;

@@ -12,15 +12,15 @@ public class SetNbCarOnMap : MonoBehaviour {
 	public float setSecLaneCS;
 
 	void Awake () {
-		InfiniteObjectGenerator getJsony = GetComponent<InfiniteObjectGenerator>();
+		InfiniteObjectGenerator generator = GetComponent<InfiniteObjectGenerator>();
 		if(PlayerPrefs.GetInt("PlayerLevel") < 10){
 			// values[1] must exist in the generator's probability curve.
-			getJsony.noCollidableProbability.values[1].startValue = 0.35f;
+			generator.noCollidableProbability.values[1].startValue = 0.35f;
 			GameObject.FindWithTag("secLane").GetComponent<implementationTestSecLane>().nbCarAPop = 7;
 			GameObject.FindWithTag("firstlane").GetComponent<implementationTestFirstLane>().nbCarAPop = 7;
 			GameObject.FindWithTag("secLaneSc").GetComponent<implementationTestSecLaneSC>().nbCarAPop = 7;
 		}else{
-			getJsony.noCollidableProbability.values[1].startValue = setFirstLaneInfiniteSyste;
+			generator.noCollidableProbability.values[1].startValue = setFirstLaneInfiniteSyste;
 			// The inspector names cross over: setFirstLane feeds the second-lane spawner and
 			// setSecLane1S feeds the first-lane one; the floats are cut to int, so 6.9 gives 6.
 			GameObject.FindWithTag("secLane").GetComponent<implementationTestSecLane>().nbCarAPop = (int)setFirstLane;

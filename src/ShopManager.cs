@@ -79,9 +79,9 @@ public class ShopManager : MonoBehaviour {
 		}
 		productToPurchase = null;
 		AndroidInAppPurchaseManager.instance.consume(purchase.SKU);
-		int i = EncryptedPlayerPrefs.GetInt ("Sticker");
-		i += amountToAdd;
-		EncryptedPlayerPrefs.SetInt ("Sticker", i);
+		int money = EncryptedPlayerPrefs.GetInt ("Sticker");
+		money += amountToAdd;
+		EncryptedPlayerPrefs.SetInt ("Sticker", money);
 		UpdateMoney();
 		UpdateState();
 	}

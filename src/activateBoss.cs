@@ -7,15 +7,15 @@ public class activateBoss : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject temp;
-        temp =  GameObject.FindWithTag("PanelIaEnnemi");
+        GameObject panelIA;
+        panelIA =  GameObject.FindWithTag("PanelIaEnnemi");
         if (PlayerPrefs.GetInt("mode") == 1)
         {
-            temp.GetComponent<MoveIaEnnemi>().enabled = true;
+            panelIA.GetComponent<MoveIaEnnemi>().enabled = true;
         }
         else
         {
-            temp.GetComponent<MoveIaEnnemi>().enabled = false;
+            panelIA.GetComponent<MoveIaEnnemi>().enabled = false;
         }
 	}
 }

@@ -11,7 +11,7 @@ public class implementationTestFirstLane : MonoBehaviour
 
     private float increment;
     private string[] listCarName;
-    private int temp;
+    private int nbRespawn;
     private float chooseZ;
     private int tempNameN;
     private MoveCar tmpCar;
@@ -28,7 +28,7 @@ public class implementationTestFirstLane : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        temp = 0;
+        nbRespawn = 0;
         increment = 0f;
         addCarList();
 
@@ -84,14 +84,14 @@ public class implementationTestFirstLane : MonoBehaviour
                     // Material slot 1 must exist and take the "_Color_car" property.
                     c.GetComponent<MeshRenderer>().materials[1].SetColor("_Color_car", new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f)));
                     c.GetComponent<MoveCarFirstWAy>().setLaunch(true);
-                    if (temp >= 5)
+                    if (nbRespawn >= 5)
                     {
                         increment = 10;
-                        temp = 0;
+                        nbRespawn = 0;
                     }
                     else
                     {
-                        temp++;
+                        nbRespawn++;
                     }
                 }
             }

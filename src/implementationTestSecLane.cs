@@ -11,7 +11,7 @@ public class implementationTestSecLane : MonoBehaviour
 
     private float increment;
     private string[] listCarName;
-    private int temp;
+    private int nbRespawn;
     private float chooseZ;
     private int tempNameN;
     private MoveCar tmpCar;
@@ -28,7 +28,7 @@ public class implementationTestSecLane : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        temp = 0;
+        nbRespawn = 0;
         increment = 0f;
         addCarList();
 
@@ -81,14 +81,14 @@ public class implementationTestSecLane : MonoBehaviour
                     // The car must carry MoveCar, as the wall colliders expect for this pool's
                     // tag.
                     c.GetComponent<MoveCar>().setLaunch(true);
-                    if (temp >= 5)
+                    if (nbRespawn >= 5)
                     {
                         increment = 20;
-                        temp = 0;
+                        nbRespawn = 0;
                     }
                     else
                     {
-                        temp++;
+                        nbRespawn++;
                     }
                 }
             }

@@ -12,7 +12,7 @@ public class implementationTestSecLaneSC : MonoBehaviour
 
     private float increment;
     private string[] carList;
-    private int temp;
+    private int nbRespawn;
     private float chooseZ;
     private int tempNameN;
     private MoveCar tmpCar;
@@ -29,7 +29,7 @@ public class implementationTestSecLaneSC : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        temp = 0;
+        nbRespawn = 0;
         increment = 0f;
         addCarList();
 
@@ -78,14 +78,14 @@ public class implementationTestSecLaneSC : MonoBehaviour
                     c.SetActive(true);
                     c.GetComponent<MoveCarSC>().setLaunch(true);
                     c.GetComponent<MeshRenderer>().materials[1].SetColor("_Color_car", new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f)));
-                    if (temp >= 5)
+                    if (nbRespawn >= 5)
                     {
                         increment = 20;
-                        temp = 0;
+                        nbRespawn = 0;
                     }
                     else
                     {
-                        temp++;
+                        nbRespawn++;
                     }
                 }
             }
