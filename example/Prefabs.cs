@@ -1,4 +1,4 @@
-// The prefabs that Resources.Load names (gaps.md section 5), built from the game's classes.
+// The prefabs that Resources.Load names, built from the game's classes.
 using UnityEngine;
 
 namespace Example {

@@ -13,10 +13,10 @@ namespace Game.Tests {
 		static Vector3 Decal(int sticker) { return Play.Get<Decals>("StickerDecals").Find(Play.Get<DS_DecalProjector>("Projector" + sticker)).Position; }
 		static Vector3 At(string name) { return Play.Get(name).transform.position; }
 
-		// ---- one test per job
+		// ---- one test for each thing the player does
 
 		[Fact]
-		public void Job5_FirstLaunchSeedsTheFirstCarAndBrowsingShowsEachCar() {
+		public void FirstLaunchSeedsTheFirstCarAndBrowsingShowsEachCar() {
 			EncryptedPlayerPrefs.keys = null; // a first launch: no script has set the keys yet
 			Play p = Garage();
 			Assert.Equal(0, PlayerPrefs.GetInt("SelectedCar", -1));
@@ -48,7 +48,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job6_BuyingACarTakesItsPriceAndUnlocksIt() {
+		public void BuyingACarTakesItsPriceAndUnlocksIt() {
 			Play p = Garage(("PlayerMoney", 50000));
 			p.Do("click NextCar", "click BuyCar", "click BuyButton");
 			Assert.Equal(30000, Money);
@@ -69,7 +69,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job7_AnUpgradeLevelIsBought() {
+		public void AnUpgradeLevelIsBought() {
 			Play p = Garage(("PlayerMoney", 50000));
 			p.Do("click MenuUpgrades", "click UpgradeAcceleration", "click BuyUpgrade", "click BuyButton");
 			Assert.Equal(49000, Money);
@@ -81,7 +81,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job8_AWheelIsPreviewedBoughtAndEquipped() {
+		public void AWheelIsPreviewedBoughtAndEquipped() {
 			Play p = Garage(("PlayerMoney", 50000));
 			p.Do("click MenuWheels", "click NextWheels", "click Wheel2");
 			Assert.True(Shown("Wheel2"));
@@ -97,7 +97,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job9_AColourIsPreviewedKeptOrDroppedAndPicked() {
+		public void AColourIsPreviewedKeptOrDroppedAndPicked() {
 			Play p = Garage();
 			Material paint = Play.Get<MeshRenderer>("carrosserie").materials[0];
 			p.Do("click MenuPaint", "click Bleu");
@@ -115,7 +115,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job10_StickersArePlacedCleanedDroppedAndSaved() {
+		public void StickersArePlacedCleanedDroppedAndSaved() {
 			Play p = Garage();
 			p.Do("click MenuStickers", "click Capot", "click Sticker1");
 			Assert.True(Shown("PanelStickers"));
@@ -137,7 +137,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job11_AnOwnedCarIsChosenAndCarriedHome() {
+		public void AnOwnedCarIsChosenAndCarriedHome() {
 			Play p = Garage(("Coupe", 1));
 			p.Do("click MenuWheels", "click Wheel1", "click ValidateWheel", "click CloseValidatePopup", "click BackFromWheels");
 			p.Do("click NextCar", "click NextCar", "click ValidateCar");
@@ -153,14 +153,14 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job11_ReturnHomeGoesToTheMenu() {
+		public void ReturnHomeGoesToTheMenu() {
 			Play p = Garage();
 			p.Do("click ButtonHome");
 			Assert.True(p.Said("scene Menu"));
 		}
 
 		[Fact]
-		public void Job12_ShopScreensAndTheBalance() {
+		public void ShopScreensAndTheBalance() {
 			Play p = Garage(("PlayerMoney", 50000));
 			p.Do("click GoToShop");
 			Assert.False(Shown("NGUIGarage"));

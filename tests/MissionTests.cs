@@ -37,7 +37,7 @@ namespace Game.Tests {
 		static bool Won() { return GUIManager.instance.winPanel.activeInHierarchy; }
 
 		[Fact]
-		public void Job3_ChooseAMapAndAMission() {
+		public void ChooseAMapAndAMission() {
 			Play p = Menu().Do("click Play", "click Missions", "click bouton_A4", "click bouton_Paris");
 			Assert.True(p.Said("bouton_A4 does not take clicks"));
 			Assert.Equal("Paris", PlayerPrefs.GetString("choixCarteForMiss"));
@@ -54,7 +54,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job19_WinAMissionThenGoOn() {
+		public void WinAMissionThenGoOn() {
 			Play p = Run("bouton_Paris", 1);
 			Assert.Equal("M1", GUIManager.instance.objectifMis.text);
 			Assert.True(GUIManager.instance.objectMOn.activeInHierarchy);

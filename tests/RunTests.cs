@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
-	/// <summary>The run in "Game_SceneParis" (jobs 16, 17, 18) and the rules it rests on.</summary>
+	/// <summary>The run in "Game_SceneParis" and the rules it rests on.</summary>
 	public class RunTests {
 		static string Text(string name) { return Play.Get<UILabel>(name).text; }
 		static int Speed() { return int.Parse(Text("inGameVitesse")); }
@@ -22,7 +22,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job16_ARunFromCountdownToTheEndPanel() {
+		public void ARunFromCountdownToTheEndPanel() {
 			Play p = Run(2);
 			Assert.Equal("3", Text("countdownL"));
 			p.Do("hold accel 150", "frames 10");
@@ -51,7 +51,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job17_ClosePassesOncomingLaneAndTopSpeedScore() {
+		public void ClosePassesOncomingLaneAndTopSpeedScore() {
 			Play p = OnOncomingLane();
 			p.Do("hold accel 180");
 			Assert.Equal(0, Data().collisions);
@@ -66,7 +66,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void Job18_PauseResumeCameraRestartAndLeave() {
+		public void PauseResumeCameraRestartAndLeave() {
 			Play p = Run(2);
 			p.Do("frames 160", "hold accel 50", "click Pause");
 			Assert.True(Play.Get("PanelPause").activeSelf);

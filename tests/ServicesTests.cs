@@ -10,7 +10,7 @@ namespace Game.Tests {
 
 		static string Slot(int key) { return Encoding.UTF8.GetString(GoogleCloudManager.instance.states[key]); }
 
-		// Job 20: the sign-in through the "connection required" dialog, the screens, the sign-out.
+		// The sign-in through the "connection required" dialog, the screens, the sign-out.
 		[Fact]
 		public void GooglePlaySignsInThroughTheDialogAndOut() {
 			Play p = new Play("Menu").Do("click AchievementsMode", "close", "answer google yes");
@@ -21,7 +21,7 @@ namespace Game.Tests {
 			Assert.False(Grey("BoutonGPS"));
 		}
 
-		// Job 21: sign in, post the balance, invite, sign out.
+		// Sign in, post the balance, invite, sign out.
 		[Fact]
 		public void FacebookSignsInPostsInvitesAndOut() {
 			Play p = new Play("Garage").Do("click BoutonFB", "answer facebook yes");
@@ -33,7 +33,7 @@ namespace Game.Tests {
 			Assert.False(Grey("BoutonFB"));
 		}
 
-		// Job 22: a message without this version offers the store; analytics hits.
+		// A message without this version offers the store; analytics hits.
 		[Fact]
 		public void UpdateCheckOpensTheStoreAndAnalyticsTracks() {
 			Play p = new Play("Menu").Do("answer message Version 2.0", "close", "click BoutonGPS");
@@ -42,7 +42,7 @@ namespace Game.Tests {
 			Assert.True(SA_Singleton<AndroidGoogleAnalytics>.instance.tracking);
 		}
 
-		// Job 20, a finished run (the game scene's DataManager.saveResults makes this call): achievements by
+		// A finished run (the game scene's DataManager.saveResults makes this call): achievements by
 		// tier, inclusive bounds, the four scores and the two cloud slots.
 		[Fact]
 		public void RunReportsAchievementTiersScoresAndCloudSlots() {
