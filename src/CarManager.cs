@@ -38,7 +38,7 @@ public class CarManager : ItemManager {
 	/// <summary>
 	/// Singleton set in Awake so Buy and others can reach it in their Start.
 	/// </summary>
-	public new void Awake() {
+	public void Awake() {
 		instance = this;
 	}
 	
